@@ -1,0 +1,7 @@
+public interface IFontUpdateHandler
+{
+    /// <summary>
+    /// Implementers are called whenever the font texture changes.
+    /// </summary>
+    void FontTextureChanged();
+}

@@ -1,0 +1,11 @@
+namespace WebSocketSharp.Net
+{
+  /// <summary>
+  /// The request line is parsed before any header.
+  /// </summary>
+  internal enum InputState
+  {
+    RequestLine,
+    Headers
+  }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace cs
+{
+    /// <summary>
+    /// Empty base type with no state or behaviour of its own.
+    /// </summary>
+    public class ComGuiBinderBase : MonoBehaviour {
+
+     
+
+    }
+}

@@ -1,0 +1,5 @@
+using WebSocketSharp;
+
+namespace cs
+{
+}

@@ -1,0 +1,36 @@
+using ProtoBuf;
+using System.ComponentModel;
+using fight.proto;
+
+namespace fight.proto
+{
+    /// <summary>
+    /// Matchmaking reply. Code reads 0 both when it is absent and when 0 was sent.
+    /// </summary>
+    [global::ProtoBuf.ProtoContract()]
+    public class FightMatchRsp
+    {
+        public FightMatchRsp() {}
+        
+        private int? __pbn__Cmd;
+        [global::ProtoBuf.ProtoMember(1, Name=@"cmd")]
+        public int Cmd
+        {
+          get { return __pbn__Cmd ?? default(int); }
+          set { __pbn__Cmd = value; }
+        }
+        public bool ShouldSerializeCmd() => __pbn__Cmd != null;
+        public void ResetCmd() => __pbn__Cmd = null;
+
+        private int? __pbn__Code;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int Code
+        {
+          get { return __pbn__Code ?? default(int); }
+          set { __pbn__Code = value; }
+        }
+        public bool ShouldSerializeCode() => __pbn__Code != null;
+        public void ResetCode() => __pbn__Code = null;
+    }
+}
