@@ -1,8 +1,4 @@
-// Stand-in for the Unity engine: a plain replacement, with only the members the project calls.
-namespace UnityEngine
-{
-}
-
+// Stand-in for the Unity engine: the UI namespace, filled as the GUI code lands.
 namespace UnityEngine.UI
 {
 }

@@ -1,0 +1,30 @@
+using System.IO;
+using UnityEngine;
+
+namespace cs
+{
+    public static class Utility
+    {
+        /// <summary>
+        /// Fixed-point scale: one unit is 1000, as a second is 1000 milliseconds.
+        /// </summary>
+        public const float floatRate = 1000f;
+        public const int intRate = 1000;
+
+        /// <summary>
+        /// The last path segment, with or without its extension ("a/b.prefab" gives "b").
+        /// </summary>
+        public static string GetFileName(string a_strPath, bool a_bWithExtension)
+        {
+            return a_bWithExtension ? Path.GetFileName(a_strPath) : Path.GetFileNameWithoutExtension(a_strPath);
+        }
+
+        /// <summary>
+        /// Media paths are relative to the media root, Application.dataPath + "/Media".
+        /// </summary>
+        public static string MediaPathToFullPath(string a_strMediaPath)
+        {
+            return string.Format("{0}/Media/{1}", Application.dataPath, a_strMediaPath);
+        }
+    }
+}
