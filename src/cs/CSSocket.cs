@@ -81,7 +81,10 @@ namespace cs
                 // The handler is attached again on every call while m_connectSAEA is reused, so
                 // repeated connects without Close raise OnConnectComplete several times.
                 this.m_connectSAEA.Completed += this.OnConnectComplete;
-                this.m_client.ConnectAsync(this.m_connectSAEA);
+                if (!this.m_client.ConnectAsync(this.m_connectSAEA))
+                {
+                    this.OnConnectComplete(this.m_client, this.m_connectSAEA);
+                }
                 // The status is set as soon as the async connect is started, not when it
                 // completes.
                 m_netStatus = ENetStatus.CONNECTED;

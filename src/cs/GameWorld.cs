@@ -70,7 +70,7 @@ namespace cs
             Singleton<CSHttpServer>.Get().Tick(a_fElapsed);
             Singleton<CSWebSocket>.Get().Tick(a_fElapsed);
             Singleton<CameraManager>.Get().Tick(a_fElapsed);
-            Singleton<SocketManager> .Get(). Tick(a_fElapsed);
+            Singleton<CSSocket> .Get(). Tick(a_fElapsed);
         }
 
         public virtual void Clear()
@@ -86,7 +86,7 @@ namespace cs
             Singleton<AssetManager>.Destroy();
             Singleton<CSWebSocket>.Destroy();
             Singleton<CSHttpServer>.Destroy();
-            Singleton<SocketManager>.Destroy();
+            Singleton<CSSocket>.Destroy();
         }
 
         /// <summary>
