@@ -1,0 +1,1 @@
+-- Run by D2GameStateSkillEditor. The skill editor logic is not part of these scripts.
