@@ -135,7 +135,7 @@ public class D2FrameSyncManager : FrameSyncManager
 
                 FrameCommand frameCmd = Singleton<FrameCommandFactory>.Get().Create(cmdData);
 
-                if (serverCmdData.Type == (int)FrameCmdType.AttackSkill)
+                if (serverCmdData.Type == (int)EFrameCommandType.FireSKill)
                 {
                     Logger.LogEx("frameSync", "收到玩家{3}操作帧放技能：{0} {1} 延迟：{2}", cmdData.param1, cmdData.param2, (long)(Time.realtimeSinceStartup * 1000.0f) - cmdData.sendTime, serverCmdData.Seat);
                 }
@@ -162,7 +162,7 @@ public class D2FrameSyncManager : FrameSyncManager
         // set.
         Reconnect();
 
-        Singleton<EventSystem>.Get().SendEventImmediate((int)EventID.FRAMESYNC_DISCONNECTED);
+        Singleton<EventSystem>.Get().SendEventImmediate((int)ED2EventID.FrameSyncNetReconnectStart);
     }
 
     /// <summary>
@@ -191,7 +191,7 @@ public class D2FrameSyncManager : FrameSyncManager
         // collecting in the cache.
         if (rspParam.Code != 0)
         {
-            Singleton<EventSystem>.Get().SendEventImmediate((int)EventID.FRAMESYNC_RECONNECT_SUCCESS, rspParam.Code);
+            Singleton<EventSystem>.Get().SendEventImmediate((int)ED2EventID.FrameSyncNetReconnectSuccess, rspParam.Code);
             return;
         }
 
@@ -231,7 +231,7 @@ public class D2FrameSyncManager : FrameSyncManager
         // slip in ahead of the recovered ones.
         m_bReconnecting = false;
 
-        Singleton<EventSystem>.Get().SendEventImmediate((int)EventID.FRAMESYNC_RECONNECT_SUCCESS, rspParam.Code);
+        Singleton<EventSystem>.Get().SendEventImmediate((int)ED2EventID.FrameSyncNetReconnectSuccess, rspParam.Code);
     }
 
     /// <summary>
@@ -239,7 +239,7 @@ public class D2FrameSyncManager : FrameSyncManager
     /// </summary>
     private void _OnReconnectFail( )
     {
-        Singleton<EventSystem>.Get().SendEventImmediate((int)EventID.FRAMESYNC_RECONNECT_FAIL);
+        Singleton<EventSystem>.Get().SendEventImmediate((int)ED2EventID.FrameSyncNetReconnectFail);
     }
 
     private bool m_bReconnecting = false;

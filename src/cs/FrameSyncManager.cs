@@ -140,7 +140,7 @@ namespace cs
                             {
                                 for (int i = 0; i < frame.commands.Count; ++i)
                                 {
-                                    if (frame.commands[i].GetCommandType() == EFrameCommandType.PlayerCast) {
+                                    if (frame.commands[i].GetCommandType() == EFrameCommandType.FireSKill) {
                                         var commandData = frame.commands[i].Serialization();
                                         // The delay shown is local milliseconds since startup
                                         // minus the command's sendTime.
