@@ -11,6 +11,13 @@ namespace LuaInterface
     {
     }
 
+    /// <summary>
+    /// A member so marked is left out of the Lua bindings.
+    /// </summary>
+    public sealed class NoToLuaAttribute : Attribute
+    {
+    }
+
     public struct Lua_Debug
     {
     }
