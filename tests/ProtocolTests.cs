@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using cs;
 using fight.proto;
+using FrameData = fight.proto.FrameData;
 using ProtoBuf;
 using Xunit;
 
