@@ -46,8 +46,8 @@ namespace UnityEngine.Networking
         /// Seconds; 0 means no limit.
         /// </summary>
         public int timeout { get; set; }
-        public UploadHandler uploadHandler { get; set; }
-        public DownloadHandler downloadHandler { get; set; }
+        public UploadHandler uploadHandler { get; private set; }
+        public DownloadHandler downloadHandler { get; private set; }
         public bool isNetworkError { get; private set; }
         public bool isHttpError { get; private set; }
         public string error { get; private set; }

@@ -53,7 +53,7 @@ namespace WebSocketSharp
         public event EventHandler<CloseEventArgs> OnClose;
         public event EventHandler<ErrorEventArgs> OnError;
 
-        public WebSocket(string a_url, params string[] a_protocols)
+        public WebSocket(string a_url)
         {
             m_uri = new Uri(a_url);
         }
