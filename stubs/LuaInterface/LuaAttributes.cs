@@ -11,6 +11,25 @@ namespace LuaInterface
     {
     }
 
+    /// <summary>
+    /// Keeps a member out of the generated bindings.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class NoToLuaAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// Marks a method that native Lua calls back (needed by AOT builds; here only a marker).
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class MonoPInvokeCallbackAttribute : Attribute
+    {
+        public MonoPInvokeCallbackAttribute(Type a_type)
+        {
+        }
+    }
+
     public struct Lua_Debug
     {
     }

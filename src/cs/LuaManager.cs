@@ -1,0 +1,79 @@
+using LuaInterface;
+
+namespace cs
+{
+    /// <summary>
+    /// Owns the Lua state. The file loader is made first, since every script read goes through
+    /// it, then the wraps are registered.
+    /// </summary>
+    public class LuaManager : Singleton<LuaManager>, IUpdate
+    {
+        private LuaState m_luaState = null;
+
+        public LuaManager()
+        {
+        }
+
+        /// <summary>
+        /// Runs a script read by the file loader; a Lua error is thrown as LuaException.
+        /// </summary>
+        public void DoFile(string a_strFileName)
+        {
+            m_luaState.DoFile(a_strFileName);
+        }
+
+        /// <summary>
+        /// A global table by dotted path, or null. The caller disposes it.
+        /// </summary>
+        public LuaTable GetTable(string a_strName)
+        {
+            return m_luaState.GetTable(a_strName);
+        }
+
+        /// <summary>
+        /// A global function by dotted path, or null. The caller disposes it.
+        /// </summary>
+        public LuaFunction GetFunction(string a_strName)
+        {
+            return m_luaState.GetFunction(a_strName);
+        }
+
+        /// <summary>
+        /// Passes the frame on to the scripts' global Tick, when they define one.
+        /// </summary>
+        public void Tick(float a_fElapsed)
+        {
+            LuaFunction tick = m_luaState.GetFunction("Tick");
+            if (tick != null)
+            {
+                try
+                {
+                    tick.Call(a_fElapsed);
+                }
+                finally
+                {
+                    tick.Dispose();
+                }
+            }
+        }
+
+        protected override void _Initialize()
+        {
+            _CreateFileLoader();
+            m_luaState = new LuaState();
+            LuaBinder.Bind(m_luaState);
+        }
+
+        protected override void _Clear()
+        {
+            m_luaState.Dispose();
+            m_luaState = null;
+        }
+
+        protected virtual void _CreateFileLoader()
+        {
+            // The loader's constructor installs it as the one file reader.
+            new LuaFileLoader();
+        }
+    }
+}
