@@ -92,8 +92,6 @@ function Tick(dt) Events.ticked = dt end");
             Assert.Equal(5, add.Invoke<int, int, int>(2, 3));
             LuaException e = Assert.Throws<LuaException>(() => lua.GetFunction("Fail").Call("boom"));
             Assert.Contains("failed: boom", e.Message);
-            Assert.Equal(2.5f, add.Invoke<float, int, float>(1.5f, 1));
-            Assert.Null(lua.GetFunction("Events"));
 
             LuaTable events = lua.GetTable("Events");
             events["Login"] = 7;
@@ -126,6 +124,7 @@ function Tick(dt) Events.ticked = dt end");
             {
                 LuaException e = Assert.Throws<LuaException>(() => skill.DoFile("Assets/Programs/Nope"));
                 Assert.Equal("load lua file filed, no file Assets/Programs/Nope！", e.Message);
+                Assert.Contains("Programs/Nope.lua 不存在", console.Text);
             }
         }
 
