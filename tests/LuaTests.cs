@@ -86,8 +86,7 @@ function LoginState:Tick(dt) self.time = (self.time or 0) + dt end");
 function Add(a, b) return a + b end
 function Fail(msg) error('failed: ' .. msg) end
 function Store(t, n) t.sum = t.Login + n end
-Events = {}
-function Tick(dt) Events.ticked = dt end");
+Events = {}");
             LuaFunction add = lua.GetFunction("Add");
             Assert.Equal(5, add.Invoke<int, int, int>(2, 3));
             LuaException e = Assert.Throws<LuaException>(() => lua.GetFunction("Fail").Call("boom"));
@@ -102,8 +101,6 @@ function Tick(dt) Events.ticked = dt end");
             store.PCall();
             store.EndPCall();
             Assert.Equal(10.0, events["sum"]);
-            lua.Tick(0.5f);
-            Assert.Equal(0.5, events["ticked"]);
         }
 
         [Fact]

@@ -39,22 +39,11 @@ namespace cs
         }
 
         /// <summary>
-        /// Passes the frame on to the scripts' global Tick, when they define one.
+        /// Steps Lua's garbage collector once a frame, so garbage is collected a little at a time.
         /// </summary>
         public void Tick(float a_fElapsed)
         {
-            LuaFunction tick = m_luaState.GetFunction("Tick");
-            if (tick != null)
-            {
-                try
-                {
-                    tick.Call(a_fElapsed);
-                }
-                finally
-                {
-                    tick.Dispose();
-                }
-            }
+            m_luaState.Collect();
         }
 
         protected override void _Initialize()

@@ -143,6 +143,14 @@ return wrap, newclass, find, function(t, k) return t[k] end, function(t, k, v) t
             }
         }
 
+        /// <summary>
+        /// One incremental step of Lua's garbage collector.
+        /// </summary>
+        public void Collect()
+        {
+            m_lua.GarbageCollector(LuaGC.Step, 0);
+        }
+
         #region running code
         public void DoFile(string a_strFileName)
         {
