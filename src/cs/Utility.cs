@@ -26,5 +26,21 @@ namespace cs
         {
             return string.Format("{0}/Media/{1}", Application.dataPath, a_strMediaPath);
         }
+
+        /// <summary>
+        /// The nearest GuiObject of the given type at or above a_trans, or null.
+        /// </summary>
+        public static GuiObject FindGuiObjectOwner(Transform a_trans, EGuiObjectType a_eType)
+        {
+            for (Transform trans = a_trans; trans != null; trans = trans.parent)
+            {
+                GuiObject obj = trans.GetComponent<GuiObject>();
+                if (obj != null && obj.objectType == a_eType)
+                {
+                    return obj;
+                }
+            }
+            return null;
+        }
     }
 }
