@@ -13,8 +13,9 @@ public static class LuaBinder
 		cs_EGuiObjectTypeWrap.Register(L);
 		cs_ELogColorWrap.Register(L);
 		// cs_HttpListenerWrap.Register(L); joins here with the networking files.
-		// cs_GuiTabPage_ElementWrap joins here with the GUI files, inside its outer class's module:
-		// L.BeginModule("GuiTabPage"); cs_GuiTabPage_ElementWrap.Register(L); L.EndModule();
+		L.BeginModule("GuiTabPage");
+		cs_GuiTabPage_ElementWrap.Register(L);
+		L.EndModule();
 		L.EndModule();
 		L.BeginModule("fight");
 		L.BeginModule("proto");

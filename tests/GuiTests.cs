@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using cs;
+using LuaInterface;
+using Scripts.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Timeline;
@@ -14,10 +16,28 @@ namespace Game.Tests
     public class GuiTests : IDisposable
     {
         private readonly GameObject m_root = new GameObject("Window", typeof(RectTransform), typeof(GuiObject));
+        private LuaState m_lua;
+        private LuaTable m_rec;
 
         public void Dispose()
         {
             UnityEngine.Object.DestroyImmediate(m_root);
+            if (m_lua != null)
+            {
+                m_lua.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A Lua state bound as the game binds it, running a_strCode; Rec is its record table.
+        /// </summary>
+        private LuaState _Lua(string a_strCode)
+        {
+            m_lua = new LuaState();
+            LuaBinder.Bind(m_lua);
+            m_lua.DoString("Rec = { log = '' }\n" + a_strCode);
+            m_rec = m_lua.GetTable("Rec");
+            return m_lua;
         }
 
         private T _Add<T>(string a_strName, Transform a_parent = null) where T : Component
@@ -79,6 +99,91 @@ namespace Game.Tests
             label.AjustSize();
             FrameLoop.RunFrame(0.1f);
             Assert.Equal((100f, 40f, ContentSizeFitter.FitMode.Unconstrained, ContentSizeFitter.FitMode.PreferredSize), (rt.sizeDelta.x, rt.sizeDelta.y, fitter.horizontalFit, fitter.verticalFit));
+        }
+
+        [Fact]
+        public void InputFieldForwardsEveryEditToLua()
+        {
+            GuiInputFiled input = _Add<GuiInputFiled>("input");
+            Assert.True(_Init());
+            input.onValueChanged = _Lua("function OnEdit(s) Rec.log = Rec.log .. s .. ';' end").GetFunction("OnEdit");
+            input.GetComponent<InputField>().text = "hello";
+            input.Text = "bye";
+            input.Text = "bye";
+            input.Hide();
+            Assert.False(input.gameObject.activeSelf);
+            input.Show();
+            Assert.Equal(("hello;bye;", "bye", true), (m_rec["log"], input.Text, input.gameObject.activeSelf));
+        }
+
+        [Fact]
+        public void ScrollViewHandsLuaEachVisibleItemAndTheSelection()
+        {
+            GuiScrollView view = _Add<GuiScrollView>("list");
+            view.GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 100f);
+            ScrollRect scroll = view.GetComponent<ScrollRect>();
+            scroll.horizontal = false;
+            scroll.content = _Add<RectTransform>("content", view.transform);
+            scroll.content.pivot = new Vector2(0.5f, 1f);
+            scroll.content.localPosition = new Vector3(0f, 50f, 0f);
+            GuiObject template = _Add<GuiObject>("item", scroll.content);
+            template.GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 40f);
+            _Add<GuiLabel>("name", template.transform).gameObject.AddComponent<Text>();
+            Assert.True(_Init());
+            _Lua(@"function OnItem(obj, i) Rec['item' .. i] = obj Rec.log = Rec.log .. i .. ';' end
+function OnSelect(i) Rec.selected = i end");
+            view.AddListener(m_lua.GetFunction("OnItem"));
+            view.AddSelectListener(m_lua.GetFunction("OnSelect"));
+
+            view.SetCount(5);
+            Assert.Equal(("0;1;2;", 200f), (m_rec["log"], view.contentSize.y));
+            GuiObject second = Assert.IsType<GuiObject>(m_rec["item1"]);
+            Assert.Same(second, second.GetComponentInChildren<GuiLabel>().Owner);
+            view.verticalNormalizedPosition = 0f;
+            Assert.Equal("0;1;2;3;4;", m_rec["log"]);
+            Assert.Same(second, m_rec["item4"]);
+            Assert.Equal(4, scroll.content.childCount);
+            second.GetComponent<ComUIListElementScript>().OnPointerClick(null);
+            Assert.Equal(4.0, m_rec["selected"]);
+            Assert.Same(view, Utility.FindGuiScrollOwner(second.transform));
+        }
+
+        [Fact]
+        public void AttrRadarCallsItsListenerAndShapesTheWeights()
+        {
+            GuiAttrRadar radar = _Add<GuiAttrRadar>("radar");
+            radar.GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 100f);
+            Assert.True(_Init());
+            radar.AddListener(_Lua("function OnRadar() Rec.log = Rec.log .. 'drawn;' end").GetFunction("OnRadar"));
+            radar.SetWeights(new[] { 1f, 0.5f, 2f, 0f });
+            List<Vector2> vertices = radar.GetComponent<PolygonImage>().vertices;
+            Assert.Equal(new[] { new Vector2(0f, 50f), new Vector2(25f, 0f), new Vector2(0f, -50f), Vector2.zero }, vertices);
+            radar.SetWeights(new[] { 1f, 1f, 1f });
+            Assert.Equal(3, radar.GetComponent<PolygonImage>().vertices.Count);
+            radar.RemoverListener();
+            Assert.Equal("drawn;", m_rec["log"]);
+        }
+
+        [Fact]
+        public void TabPageElementsAreMadeAndSelectedFromLua()
+        {
+            GuiTabPage page = _Add<GuiTabPage>("tabs");
+            _Add<GuiObject>("tab0", page.transform);
+            GuiObject tab1 = _Add<GuiObject>("tab1", page.transform);
+            Assert.True(_Init());
+            _Lua(@"function MakeTabs(page)
+    local Element = cs.GuiTabPage.Element
+    local a, b = Element.New(page), Element.New(page)
+    a:Initialize(true, 0)
+    b:Initialize(false, 1, 7)
+    Rec.before = a.IsSelect
+    b.IsSelect = true
+    Rec.a, Rec.b, Rec.logicA, Rec.logicB, Rec.obj = a.IsSelect, b.IsSelect, a.LogicIndex, b.LogicIndex, b.Obj
+    Rec.err = select(2, pcall(Element.New))
+end").GetFunction("MakeTabs").Call(page);
+            Assert.Equal((true, false, true, -1.0, 7.0), (m_rec["before"], m_rec["a"], m_rec["b"], m_rec["logicA"], m_rec["logicB"]));
+            Assert.Same(tab1, m_rec["obj"]);
+            Assert.Contains("invalid arguments to ctor method: cs.GuiTabPage.Element.New", (string)m_rec["err"]);
         }
 
         [Fact]

@@ -42,5 +42,21 @@ namespace cs
             }
             return null;
         }
+
+        /// <summary>
+        /// The nearest GuiScrollView at or above a_trans, or null.
+        /// </summary>
+        public static GuiScrollView FindGuiScrollOwner(Transform a_trans)
+        {
+            for (Transform trans = a_trans; trans != null; trans = trans.parent)
+            {
+                GuiScrollView scroll = trans.GetComponent<GuiScrollView>();
+                if (scroll != null)
+                {
+                    return scroll;
+                }
+            }
+            return null;
+        }
     }
 }
