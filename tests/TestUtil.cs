@@ -41,6 +41,22 @@ namespace Game.Tests
     {
         private readonly string m_strOldDataPath = Application.dataPath;
 
+        /// <summary>
+        /// The repository's Assets folder, which the game ships.
+        /// </summary>
+        public static string ShippedDataPath
+        {
+            get
+            {
+                string dir = AppContext.BaseDirectory;
+                while (!File.Exists(Path.Combine(dir, "Game.csproj")))
+                {
+                    dir = Path.GetDirectoryName(dir);
+                }
+                return Path.Combine(dir, "Assets");
+            }
+        }
+
         public TempAssets()
         {
             Application.dataPath = Path.Combine(Path.GetTempPath(), "assets-" + Guid.NewGuid().ToString("N"));
