@@ -12,7 +12,7 @@ public static class LuaBinder
 		L.BeginModule("cs");
 		cs_EGuiObjectTypeWrap.Register(L);
 		cs_ELogColorWrap.Register(L);
-		// cs_HttpListenerWrap.Register(L); joins here with the networking files.
+		cs_HttpListenerWrap.Register(L);
 		L.BeginModule("GuiTabPage");
 		cs_GuiTabPage_ElementWrap.Register(L);
 		L.EndModule();
