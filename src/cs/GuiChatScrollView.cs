@@ -12,7 +12,7 @@ namespace cs {
 	[RequireComponent (typeof(ScrollRect))]
 	[RequireComponent (typeof(RectTransform))] 
 	[RequireComponent(typeof(ChatSRIA))] 
-	public class GuiChatScrollView : GuiControl
+	public class GuiChatScrollView : GuiControl, IBeginDragHandler, IEndDragHandler
 	{
         private int m_preValue;
         private ChatSRIA m_chatSRIA;
