@@ -12,27 +12,27 @@ public static class STMFontUpdateTracker {
     /// <summary>
     /// Maps each font to the texts using it. A font key exists only while its set is non-empty.
     /// </summary>
-    static Dictionary<Font, HashSet<SuperTextMesh>> m_Tracked = new Dictionary<Font, HashSet<SuperTextMesh>>();
+    static Dictionary<Font, HashSet<IFontUpdateHandler>> m_Tracked = new Dictionary<Font, HashSet<IFontUpdateHandler>>();
     //[[======================================================================================================================================
     static void RebuildForFont(Font f) {
-        HashSet<SuperTextMesh> texts;
+        HashSet<IFontUpdateHandler> texts;
         m_Tracked.TryGetValue(f, out texts);
         if (texts != null) {
-            foreach (SuperTextMesh text in texts) {
+            foreach (IFontUpdateHandler text in texts) {
                 if (text != null)
                     text.FontTextureChanged();
             }
         }
     }
 
-    public static void TrackText(List<Font> a_arrFonts, SuperTextMesh t) {
+    public static void TrackText(List<Font> a_arrFonts, IFontUpdateHandler t) {
         // Null or empty font lists and a null text are ignored.
         if (a_arrFonts == null || t == null || a_arrFonts.Count == 0)
             return; // nothing to do
 
         for (int fontIndex = 0; fontIndex < a_arrFonts.Count; fontIndex++) {
             Font cur = a_arrFonts[fontIndex];
-            HashSet<SuperTextMesh> exists;
+            HashSet<IFontUpdateHandler> exists;
             m_Tracked.TryGetValue(cur, out exists);
             if (exists == null) {
                 // The first tracked font subscribes the single shared handler to
@@ -44,7 +44,7 @@ public static class STMFontUpdateTracker {
 
                     Font.textureRebuilt += m_callbcak;
                 }
-                exists = new HashSet<SuperTextMesh>();
+                exists = new HashSet<IFontUpdateHandler>();
                 m_Tracked.Add(cur, exists);
             }
             if (!exists.Contains(t))
@@ -52,13 +52,13 @@ public static class STMFontUpdateTracker {
         }
     }
 
-    public static void UntrackText(List<Font> a_arrFonts, SuperTextMesh t) {
+    public static void UntrackText(List<Font> a_arrFonts, IFontUpdateHandler t) {
         if (a_arrFonts == null || t == null || a_arrFonts.Count == 0)
             return; // nothing to do
 
         for (int fontIndex = 0; fontIndex < a_arrFonts.Count; fontIndex++) {
             Font cur = a_arrFonts[fontIndex];
-            HashSet<SuperTextMesh> texts;
+            HashSet<IFontUpdateHandler> texts;
             m_Tracked.TryGetValue(cur, out texts);
             if (texts != null) {
                 texts.Remove(t);

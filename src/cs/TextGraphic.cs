@@ -306,7 +306,7 @@ namespace cs
             // m_arrLastTrackedFonts must always list exactly the fonts registered for this text,
             // because OnDisable and _TryRetrackFonts untrack from it.
             this.textGenerator.GetAllFonts(this.m_arrLastTrackedFonts);
-            FontUpdateTracker.TrackText(this.m_arrLastTrackedFonts, this);
+            STMFontUpdateTracker.TrackText(this.m_arrLastTrackedFonts, this);
         }
         //[[======================================================================================================================================
         protected List<Font> m_arrLastTrackedFonts = new List<Font>();
@@ -314,7 +314,7 @@ namespace cs
         protected override void OnDisable() {
             // Fonts are untracked before the list is cleared, since the list is the only record of
             // what was registered.
-            FontUpdateTracker.UntrackText(this.m_arrLastTrackedFonts, this);
+            STMFontUpdateTracker.UntrackText(this.m_arrLastTrackedFonts, this);
             this.m_arrLastTrackedFonts.Clear();
 
             base.OnDisable();
@@ -372,8 +372,8 @@ namespace cs
             if (bNeedRetrackFonts) {
                 // The old fonts are untracked before the new ones are tracked. In the reverse
                 // order, fonts present in both sets would be dropped right after being added.
-                FontUpdateTracker.UntrackText(m_arrLastTrackedFonts, this);
-                FontUpdateTracker.TrackText(arrCurTrackedFonts, this);
+                STMFontUpdateTracker.UntrackText(m_arrLastTrackedFonts, this);
+                STMFontUpdateTracker.TrackText(arrCurTrackedFonts, this);
 
                 m_arrLastTrackedFonts.Clear();
                 m_arrLastTrackedFonts.AddRange(arrCurTrackedFonts);

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     /// <summary>
     /// One RunFrame is one engine frame: Start for behaviours not yet started, Update, LateUpdate,
-    /// then the objects Destroy was called on during the frame are destroyed.
+    /// the canvas update, then the objects Destroy was called on during the frame are destroyed.
     /// </summary>
     public static class FrameLoop
     {
@@ -38,6 +38,7 @@ namespace UnityEngine
                 }
                 _SendToRunning(behaviours, "Update");
                 _SendToRunning(behaviours, "LateUpdate");
+                UI.CanvasUpdateRegistry._PerformUpdate();
             }
             finally
             {

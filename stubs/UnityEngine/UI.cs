@@ -8,7 +8,7 @@ using UnityEngine.EventSystems;
 namespace UnityEngine.UI
 {
     [RequireComponent(typeof(RectTransform))]
-    public abstract class Graphic : UIBehaviour
+    public abstract partial class Graphic : UIBehaviour
     {
         public Color color = Color.white;
         public bool raycastTarget = true;
@@ -78,7 +78,7 @@ namespace UnityEngine.UI
                 {
                     widest = Math.Max(widest, line.Length);
                 }
-                return widest * fontSize * 0.5f;
+                return widest * Font._Advance(fontSize);
             }
         }
 
@@ -89,7 +89,7 @@ namespace UnityEngine.UI
         {
             get
             {
-                int perLine = (int)(rectTransform.rect.width / (fontSize * 0.5f));
+                int perLine = (int)(rectTransform.rect.width / Font._Advance(fontSize));
                 int lines = 0;
                 foreach (string line in m_Text.Split('\n'))
                 {
