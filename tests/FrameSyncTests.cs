@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net.WebSockets;
 using cs;
 using LuaInterface;
 using UnityEngine;
@@ -131,6 +132,88 @@ namespace Game.Tests
             finally
             {
                 Application.dataPath = old;
+                Singleton<AssetManager>.Destroy();
+            }
+        }
+
+        private static fight.proto.FrameData _ServerFrame(int a_nIndex)
+        {
+            fight.proto.FrameData frame = new fight.proto.FrameData { frameId = a_nIndex };
+            frame.frameCmdDatas.Add(new fight.proto.FrameCmdData { Seat = 1, Type = (int)EFrameCommandType.FireSKill, Param1 = a_nIndex });
+            return frame;
+        }
+
+        private static int _Queued(FrameSyncManager a_manager)
+        {
+            object queue = typeof(FrameSyncManager).GetField("m_frameQueue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(a_manager);
+            return ((PriorityQueue<Frame>)queue).Count;
+        }
+
+        [Fact]
+        public void BattleFramesTravelOverTheWebSocketAndSurviveAReconnect()
+        {
+            string old = Application.dataPath;
+            Application.dataPath = TempAssets.ShippedDataPath;
+            List<string> events = new List<string>();
+            foreach (ED2EventID id in new[] { ED2EventID.FrameSyncNetReconnectStart, ED2EventID.FrameSyncNetReconnectSuccess, ED2EventID.FrameSyncNetReconnectFail })
+            {
+                Singleton<EventSystem>.Get().AddListener((int)id, (e, args) => events.Add(((ED2EventID)e).ToString() + string.Join(",", args)));
+            }
+            CSWebSocket ws = Singleton<CSWebSocket>.Get();
+            D2FrameSyncManager sync = new D2FrameSyncManager { battleGUID = "b7" };
+            try
+            {
+                using (WsServer server = new WsServer())
+                {
+                    ws.Connect(server.url);
+                    sync.StartFrame(new FrameData());
+                    sync.SendFrameCommand(Singleton<FrameCommandFactory>.Get().Create(new FrameCommandData { seat = 2, type = 1, param1 = 5 }));
+                    string text;
+                    Assert.True(server.received.TryTake(out text, 2000));
+                    fight.proto.SendFrameDataReq req = CSPacket.Deserialize<fight.proto.SendFrameDataReq>(Convert.FromBase64String(text));
+                    Assert.Equal((4001, "b7", 2, 1, 5), (req.Cmd, req.uniqueKey, req.frameCmdData.Seat, req.frameCmdData.Type, req.frameCmdData.Param1));
+
+                    fight.proto.FrameSynchronizationDataRsp live = new fight.proto.FrameSynchronizationDataRsp { Cmd = 4002, frameSynProcess = 1 };
+                    live.frameDatas.Add(_ServerFrame(1));
+                    server.Send(CSPacket.Serialize(live));
+                    Net.Until(() => _Queued(sync) == 1, () => ws.Tick(0.02f));
+                    _Step(sync, 0.05f);
+                    Assert.Equal(1, sync.GetCurrentFrame());
+
+                    WebSocket first = server.socket;
+                    server.Drop();
+                    Net.Until(() => events.Count == 1, () => ws.Tick(0.02f));
+                    ws.Tick(0.2f);
+                    Net.Until(() => server.socket != first);
+                    Assert.True(server.received.TryTake(out text, 2000));
+                    fight.proto.SendLostFrameDataToClientReq lost = CSPacket.Deserialize<fight.proto.SendLostFrameDataToClientReq>(Convert.FromBase64String(text));
+                    Assert.Equal((4003, "b7", 1), (lost.Cmd, lost.uniqueKey, lost.frameSynProcess));
+
+                    live = new fight.proto.FrameSynchronizationDataRsp { Cmd = 4002, frameSynProcess = 3 };
+                    live.frameDatas.Add(_ServerFrame(3));
+                    server.Send(CSPacket.Serialize(live));
+                    fight.proto.SendLostFrameDataToClientRsp resent = new fight.proto.SendLostFrameDataToClientRsp { Cmd = 4004, frameSynProcess = 2 };
+                    resent.frameDatas.Add(_ServerFrame(2));
+                    resent.frameDatas.Add(_ServerFrame(3));
+                    server.Send(CSPacket.Serialize(resent));
+                    Net.Until(() => events.Count == 2, () => ws.Tick(0.02f));
+                    Assert.Equal(2, _Queued(sync));
+                    _Step(sync, 0.05f);
+                    Assert.Equal(3, sync.GetCurrentFrame());
+                }
+                Net.Until(() => events.Count == 3, () => ws.Tick(0.02f));
+                for (int i = 0; i < 4; i++)
+                {
+                    ws.Tick(0.6f);
+                }
+                Assert.Equal(new[] { "FrameSyncNetReconnectStart", "FrameSyncNetReconnectSuccess0", "FrameSyncNetReconnectStart", "FrameSyncNetReconnectFail" }, events);
+                sync.StopFrame();
+            }
+            finally
+            {
+                Application.dataPath = old;
+                Singleton<CSWebSocket>.Destroy();
+                Singleton<EventSystem>.Destroy();
                 Singleton<AssetManager>.Destroy();
             }
         }

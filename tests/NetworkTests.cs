@@ -53,32 +53,13 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
             return Convert.ToInt32(m_rec[a_strKey]);
         }
 
-        private static void Until(Func<bool> a_done, Action a_tick = null)
-        {
-            for (int i = 0; i < 500 && !a_done(); i++)
-            {
-                a_tick?.Invoke();
-                Thread.Sleep(10);
-            }
-            Assert.True(a_done());
-        }
-
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         #region CSSocket
         private TcpClient ConnectTcp(CSSocket a_socket, TcpListener a_server)
         {
             a_socket.AddConnectListener(Lua());
             a_socket.Connect("127.0.0.1", ((IPEndPoint)a_server.LocalEndpoint).Port);
             TcpClient peer = a_server.AcceptTcpClient();
-            Until(() => Count() == 1, () => a_socket.Tick(0.02f));
+            Net.Until(() => Count() == 1, () => a_socket.Tick(0.02f));
             return peer;
         }
 
@@ -102,7 +83,7 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                 socket.AddListener(7, d => got = d);
                 socket.AddListener(7, Lua());
                 stream.Write(new byte[] { 7, 0, 2, 0, 0, 9, 8 });
-                Until(() => got != null, () => socket.Tick(0.02f));
+                Net.Until(() => got != null, () => socket.Tick(0.02f));
                 Assert.Equal(new byte[] { 9, 8 }, got);
                 Assert.Equal(2, Count());
                 CSNetAck ack = Assert.IsType<CSNetAck>(m_rec["arg"]);
@@ -147,15 +128,15 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                 socket.AddListener(8, d => got = d);
                 // Each receive is read as one frame, so each write waits until the last was read.
                 stream.Write(new byte[] { 7, 0 });
-                Until(() => Logged(console, "socket消息头不完整:2"));
+                Net.Until(() => Logged(console, "socket消息头不完整:2"));
                 stream.Write(new byte[] { 7, 0, 5, 0, 0, 1 });
-                Until(() => Logged(console, "socket消息长度无效:5"));
+                Net.Until(() => Logged(console, "socket消息长度无效:5"));
                 stream.Write(new byte[] { 7, 0, 0, 0, 0 });
-                Until(() => Queued(socket) == 1);
+                Net.Until(() => Queued(socket) == 1);
                 socket.Tick(0.02f);
                 Assert.Equal((0, 1, 0), (removed, Count(), Queued(socket)));
                 stream.Write(new byte[] { 8, 0, 1, 0, 0, 4 });
-                Until(() => got != null, () => socket.Tick(0.02f));
+                Net.Until(() => got != null, () => socket.Tick(0.02f));
                 Assert.Equal(new byte[] { 4 }, got);
             }
             server.Stop();
@@ -163,70 +144,6 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
         #endregion
 
         #region CSWebSocket
-        /// <summary>
-        /// Accepts WebSocket connections, keeps the latest, and collects the text frames it gets.
-        /// </summary>
-        private sealed class WsServer : IDisposable
-        {
-            private readonly System.Net.HttpListener m_listener = new System.Net.HttpListener();
-            public readonly BlockingCollection<string> received = new BlockingCollection<string>();
-            public volatile WebSocket socket;
-            private HttpListenerContext m_context;
-            public readonly string url;
-
-            public WsServer()
-            {
-                int port = FreePort();
-                url = "ws://127.0.0.1:" + port + "/";
-                m_listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                m_listener.Start();
-                Task.Run(_Accept);
-            }
-
-            private async Task _Accept()
-            {
-                try
-                {
-                    while (true)
-                    {
-                        HttpListenerContext ctx = await m_listener.GetContextAsync();
-                        WebSocket ws = (await ctx.AcceptWebSocketAsync(null)).WebSocket;
-                        socket = ws;
-                        m_context = ctx;
-                        byte[] buffer = new byte[4096];
-                        _ = Task.Run(async () =>
-                        {
-                            while (true)
-                            {
-                                WebSocketReceiveResult r = await ws.ReceiveAsync(buffer, CancellationToken.None);
-                                received.Add(Encoding.UTF8.GetString(buffer, 0, r.Count));
-                            }
-                        });
-                    }
-                }
-                catch (Exception)
-                {
-                }
-            }
-
-            public void Send(byte[] a_data)
-            {
-                byte[] text = Encoding.UTF8.GetBytes(Convert.ToBase64String(a_data));
-                socket.SendAsync(text, WebSocketMessageType.Text, true, CancellationToken.None).Wait();
-            }
-
-            public void Drop()
-            {
-                m_context?.Response.Abort();
-            }
-
-            public void Dispose()
-            {
-                m_listener.Close();
-                Drop();
-            }
-        }
-
         [Fact]
         public void WebSocketSendsBase64AndDispatchesByCmd()
         {
@@ -244,9 +161,9 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                 byte[] got = null;
                 ws.AddListener(9, d => got = d);
                 ws.AddListener(9, Lua());
-                Until(() => server.socket != null);
+                Net.Until(() => server.socket != null);
                 server.Send(bytes);
-                Until(() => got != null, () => ws.Tick(0.02f));
+                Net.Until(() => got != null, () => ws.Tick(0.02f));
                 Assert.Equal(bytes, got);
                 Assert.Equal(1, Count());
                 CSNetAck ack = Assert.IsType<CSNetAck>(m_rec["arg"]);
@@ -266,19 +183,19 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
             using (WsServer server = new WsServer())
             {
                 ws.Connect(server.url);
-                Until(() => server.socket != null);
+                Net.Until(() => server.socket != null);
                 WebSocket first = server.socket;
                 server.Drop();
-                Until(() => drops == 1, () => ws.Tick(0.02f));
+                Net.Until(() => drops == 1, () => ws.Tick(0.02f));
                 ws.Tick(0.02f);
                 Assert.Equal(1, drops);
 
                 ws.Reconnect();
                 ws.Tick(0.2f);
                 Assert.Equal(1, back);
-                Until(() => server.socket != first);
+                Net.Until(() => server.socket != first);
             }
-            Until(() => drops == 2, () => ws.Tick(0.02f));
+            Net.Until(() => drops == 2, () => ws.Tick(0.02f));
             ws.Reconnect();
             ws.Tick(0.2f);
             ws.Tick(0.6f);
@@ -297,7 +214,7 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
             public static readonly byte[] Reply = { 8, 5 };
             private readonly System.Net.HttpListener m_listener = new System.Net.HttpListener();
             public readonly ConcurrentQueue<(string, string)> requests = new ConcurrentQueue<(string, string)>();
-            public readonly string port = FreePort().ToString();
+            public readonly string port = Net.FreePort().ToString();
 
             public HttpServer()
             {
@@ -360,7 +277,7 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                 http.AddListener(req, d => got = d);
                 UnityWebRequest luaReq = http.Post("a_b", "127.0.0.1", server.port, new byte[] { 1 });
                 http.AddListener(luaReq, Lua("OnAnswer"));
-                Until(() => req.isDone && luaReq.isDone);
+                Net.Until(() => req.isDone && luaReq.isDone);
                 Assert.Null(got);
                 http.Tick(0.02f);
 
@@ -385,7 +302,7 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                 http.AddListener(failingLua, Lua(), 0, Lua("OnTimeOut"));
                 UnityWebRequest slow = http.Post("s_x", "127.0.0.1", server.port, new byte[] { 1 }, 1);
                 http.AddListener(slow, Lua(), 0, Lua("OnTimeOut"));
-                Until(() => failing.isDone && failingLua.isDone && slow.isDone);
+                Net.Until(() => failing.isDone && failingLua.isDone && slow.isDone);
                 http.Tick(0.02f);
 
                 Assert.Null(got);

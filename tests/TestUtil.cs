@@ -95,3 +95,101 @@ namespace Game.Tests
         }
     }
 }
+
+namespace Game.Tests
+{
+    using System.Collections.Concurrent;
+    using System.Net;
+    using System.Net.Sockets;
+    using System.Net.WebSockets;
+    using System.Text;
+    using System.Threading;
+    using Xunit;
+    using Task = System.Threading.Tasks.Task;
+
+    public static class Net
+    {
+        public static void Until(Func<bool> a_done, Action a_tick = null)
+        {
+            for (int i = 0; i < 500 && !a_done(); i++)
+            {
+                a_tick?.Invoke();
+                Thread.Sleep(10);
+            }
+            Assert.True(a_done());
+        }
+
+        public static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+
+    /// <summary>
+    /// Accepts WebSocket connections, keeps the latest, and collects the text frames it gets.
+    /// </summary>
+    public sealed class WsServer : IDisposable
+    {
+        private readonly System.Net.HttpListener m_listener = new System.Net.HttpListener();
+        public readonly BlockingCollection<string> received = new BlockingCollection<string>();
+        public volatile WebSocket socket;
+        private HttpListenerContext m_context;
+        public readonly string url;
+
+        public WsServer()
+        {
+            int port = Net.FreePort();
+            url = "ws://127.0.0.1:" + port + "/";
+            m_listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            m_listener.Start();
+            Task.Run(_Accept);
+        }
+
+        private async Task _Accept()
+        {
+            try
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx = await m_listener.GetContextAsync();
+                    WebSocket ws = (await ctx.AcceptWebSocketAsync(null)).WebSocket;
+                    socket = ws;
+                    m_context = ctx;
+                    byte[] buffer = new byte[4096];
+                    _ = Task.Run(async () =>
+                    {
+                        while (true)
+                        {
+                            WebSocketReceiveResult r = await ws.ReceiveAsync(buffer, CancellationToken.None);
+                            received.Add(Encoding.UTF8.GetString(buffer, 0, r.Count));
+                        }
+                    });
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public void Send(byte[] a_data)
+        {
+            byte[] text = Encoding.UTF8.GetBytes(Convert.ToBase64String(a_data));
+            socket.SendAsync(text, WebSocketMessageType.Text, true, CancellationToken.None).Wait();
+        }
+
+        public void Drop()
+        {
+            m_context?.Response.Abort();
+        }
+
+        public void Dispose()
+        {
+            m_listener.Close();
+            Drop();
+        }
+    }
+}

@@ -51,6 +51,16 @@ namespace cs
             _CreateFileLoader();
             m_luaState = new LuaState();
             LuaBinder.Bind(m_luaState);
+            // GameWorld is set before it creates the managers, so its events reach Lua, in the
+            // global table EventID, as soon as the state exists.
+            GameWorld world = GameWorld.Get();
+            if (world != null)
+            {
+                m_luaState.DoString("EventID = {}");
+                LuaTable events = m_luaState.GetTable("EventID");
+                world.RegisterGameEvent(events);
+                events.Dispose();
+            }
         }
 
         protected override void _Clear()
