@@ -233,5 +233,16 @@ namespace Game.Tests
                 Assert.Equal((Color.red, Color.blue), (first, second));
             }
         }
+
+        [Fact]
+        public void MemoryTestButtonCollectsGarbage()
+        {
+            new GameObject("mem").AddComponent<testMem>();
+            int before = System.GC.CollectionCount(2);
+            GUILayout.pressedButton = "GC";
+            FrameLoop.RunFrame(0.1f);
+            Assert.True(System.GC.CollectionCount(2) > before);
+            Assert.Null(GUILayout.pressedButton);
+        }
     }
 }

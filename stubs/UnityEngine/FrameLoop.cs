@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     /// <summary>
     /// One RunFrame is one engine frame: Start for behaviours not yet started, Update, LateUpdate,
-    /// the canvas update, then the objects Destroy was called on during the frame are destroyed.
+    /// the canvas update, OnGUI, then the objects Destroy was called on during the frame are destroyed.
     /// </summary>
     public static class FrameLoop
     {
@@ -39,10 +39,12 @@ namespace UnityEngine
                 _SendToRunning(behaviours, "Update");
                 _SendToRunning(behaviours, "LateUpdate");
                 UI.CanvasUpdateRegistry._PerformUpdate();
+                _SendToRunning(behaviours, "OnGUI");
             }
             finally
             {
                 ms_bInFrame = false;
+                GUILayout.pressedButton = null;
                 Object[] pending = ms_listPendingDestroy.ToArray();
                 ms_listPendingDestroy.Clear();
                 foreach (Object obj in pending)

@@ -142,13 +142,16 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// No GUI events reach the stand-in, so no button is ever clicked.
+    /// A device: the player or a test names the button pressed this frame; the frame loop clears
+    /// it once OnGUI has run.
     /// </summary>
     public static class GUILayout
     {
+        public static string pressedButton;
+
         public static bool Button(string text, params GUILayoutOption[] options)
         {
-            return false;
+            return text == pressedButton;
         }
     }
 }
