@@ -9,35 +9,22 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class BattleTests : IDisposable
+    public class BattleTests : TempAssets
     {
         private const string HERO = "Main/Battle/Role/Hero.prefab";
         private const string HIT = "Main/Battle/Effect/Hit.prefab";
-        private readonly string m_strOldDataPath = Application.dataPath;
         private readonly D2Scene m_scene = new D2Scene();
 
         public BattleTests()
         {
-            Application.dataPath = Path.Combine(Path.GetTempPath(), "battle" + Guid.NewGuid().ToString("N"));
             Prefab("Main/Battle/Camera/BattleCamera.prefab", typeof(Camera));
             Prefab("Main/Battle/Scene/Field.prefab", typeof(FreeParallax));
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             m_scene.Destroy();
-            Singleton<AssetManager>.Destroy();
-            Directory.Delete(Application.dataPath, true);
-            Application.dataPath = m_strOldDataPath;
-        }
-
-        private static GameObject Prefab(string a_strPath, params Type[] a_types)
-        {
-            string full = Utility.MediaPathToFullPath(a_strPath);
-            Directory.CreateDirectory(Path.GetDirectoryName(full));
-            GameObject go = new GameObject(Path.GetFileNameWithoutExtension(a_strPath), a_types);
-            AssetBundle.Provide(full, go);
-            return go;
+            base.Dispose();
         }
 
         private static void SpinePrefab(string a_strPath, SkeletonData a_data, params Material[] a_materials)

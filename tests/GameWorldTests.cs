@@ -122,11 +122,8 @@ namespace Game.Tests
         {
             using (TempAssets assets = new TempAssets())
             {
-                foreach (string path in new[] { "Main/Battle/Camera/BattleCamera.prefab", "Main/Battle/Scene/Field.prefab" })
-                {
-                    assets.Write("Media/" + path, string.Empty);
-                    AssetBundle.Provide(Utility.MediaPathToFullPath(path), new GameObject("prefab", typeof(Camera), typeof(FreeParallax)));
-                }
+                TempAssets.Prefab("Main/Battle/Camera/BattleCamera.prefab", typeof(Camera));
+                TempAssets.Prefab("Main/Battle/Scene/Field.prefab", typeof(FreeParallax));
                 assets.Write("Media/Main/Battle/Logic/Duel.lua.bytes", "Duel = { started = true }");
                 GameStateManager states = Singleton<GameStateManager>.Get();
                 try

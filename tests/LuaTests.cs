@@ -8,55 +8,18 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class LuaTests : IDisposable
+    public class LuaTests : TempAssets
     {
-        private readonly string m_strOldDataPath = Application.dataPath;
-        private readonly string m_strRoot = Path.Combine(Path.GetTempPath(), "lua-" + Guid.NewGuid().ToString("N"));
-
-        public LuaTests()
-        {
-            Application.dataPath = m_strRoot;
-        }
-
-        public void Dispose()
-        {
-            Singleton<LuaManager>.Destroy();
-            Singleton<AssetManager>.Destroy();
-            Application.dataPath = m_strOldDataPath;
-            if (Directory.Exists(m_strRoot))
-            {
-                Directory.Delete(m_strRoot, true);
-            }
-        }
-
-        private void _Write(string a_strPath, string a_strText)
-        {
-            string path = Path.Combine(m_strRoot, a_strPath);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, a_strText);
-        }
-
-        /// <summary>
-        /// Ships a script under the media root as the game does (name.lua.bytes) and runs it.
-        /// </summary>
-        private LuaManager _Run(string a_strName, string a_strCode)
-        {
-            _Write("Media/" + a_strName + ".lua.bytes", a_strCode);
-            LuaManager lua = Singleton<LuaManager>.Get();
-            lua.DoFile(a_strName);
-            return lua;
-        }
-
         [Fact]
         public void ScriptedStateForwardsToItsLuaTable()
         {
-            LuaManager lua = _Run("Base/States", @"
+            LuaManager lua = RunLua("Base/States", @"
 LoginState = {}
 function LoginState:GetName() return 'Login' end
 function LoginState:OnEnterState(pre) self.pre = pre return true end
 function LoginState:OnLeaveState(nxt) self.nxt = nxt return false end
 function LoginState:Tick(dt) self.time = (self.time or 0) + dt end");
-            _Write("Media/Main/Script/MainScene/InitMainScene.lua.bytes", "MainScene = { entered = true }");
+            Write("Media/Main/Script/MainScene/InitMainScene.lua.bytes", "MainScene = { entered = true }");
             GameState loading = new WSWGameStateLoading();
             Assert.True(loading.OnEnterState(null));
             Assert.Equal(true, lua.GetTable("MainScene")["entered"]);
@@ -82,7 +45,7 @@ function LoginState:Tick(dt) self.time = (self.time or 0) + dt end");
         [Fact]
         public void CSharpCallsLuaFunctionsAndTables()
         {
-            LuaManager lua = _Run("Base/Calls", @"
+            LuaManager lua = RunLua("Base/Calls", @"
 function Add(a, b) return a + b end
 function Fail(msg) error('failed: ' .. msg) end
 function Store(t, n) t.sum = t.Login + n end
@@ -106,14 +69,14 @@ Events = {}");
         [Fact]
         public void FilesAreReadThroughTheGameLoaders()
         {
-            _Write("Media/Base/Scripts/Util.lua.bytes", "return { name = 'util' }");
-            _Write("Media/Base/Scripts/InitGameBase.lua.bytes", "Loaded = { util = require('Base.Scripts.Util').name }");
+            Write("Media/Base/Scripts/Util.lua.bytes", "return { name = 'util' }");
+            Write("Media/Base/Scripts/InitGameBase.lua.bytes", "Loaded = { util = require('Base.Scripts.Util').name }");
             LuaManager lua = Singleton<LuaManager>.Get();
             lua.DoFile("Base/Scripts/InitGameBase.lua");
             Assert.Equal("util", lua.GetTable("Loaded")["util"]);
             Singleton<LuaManager>.Destroy();
 
-            _Write("Programs/Skill/Init.lua", "Skill = { ok = true }");
+            Write("Programs/Skill/Init.lua", "Skill = { ok = true }");
             LuaManager skill = Singleton<LuaManager>.GetByType(typeof(D2SkillLuaManager));
             skill.DoFile("Assets/Programs/Skill/Init");
             Assert.Equal(true, skill.GetTable("Skill")["ok"]);
@@ -128,7 +91,7 @@ Events = {}");
         [Fact]
         public void WrapsAreUsableFromLua()
         {
-            LuaTable result = _Run("Base/Wraps", @"
+            LuaTable result = RunLua("Base/Wraps", @"
 local r = fight.proto.FightTestReq.New()
 Result = { before = r.Cmd, req = r }
 r.Cmd = 5
@@ -156,7 +119,7 @@ Result.count = cs.ELogColor.Count").GetTable("Result");
         [Fact]
         public void WrongUseOfAWrapIsALuaError()
         {
-            LuaTable errors = _Run("Base/Errors", @"
+            LuaTable errors = RunLua("Base/Errors", @"
 local T = fight.proto.FightTestReq
 local r = T.New()
 Errors = {}
@@ -171,7 +134,7 @@ Errors.field = select(2, pcall(function() r.Nope = 1 end))").GetTable("Errors");
             Assert.Contains("attempt to index Cmd on a nil value", (string)errors["static"]);
             Assert.Contains("field or property Nope does not exist", (string)errors["field"]);
 
-            LuaException e = Assert.Throws<LuaException>(() => _Run("Base/Bad", "local r = fight.proto.FightTestReq.New()\nr:ResetCmd(1)"));
+            LuaException e = Assert.Throws<LuaException>(() => RunLua("Base/Bad", "local r = fight.proto.FightTestReq.New()\nr:ResetCmd(1)"));
             Assert.StartsWith("Base/Bad:2: no overload for method takes '2' arguments", e.Message);
         }
     }

@@ -74,6 +74,18 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// Hands the asset stand-in an object carrying a_types, as the prefab at a media path.
+        /// </summary>
+        public static GameObject Prefab(string a_strMediaPath, params Type[] a_types)
+        {
+            string full = Utility.MediaPathToFullPath(a_strMediaPath);
+            Directory.CreateDirectory(Path.GetDirectoryName(full));
+            GameObject go = new GameObject(Path.GetFileNameWithoutExtension(a_strMediaPath), a_types);
+            AssetBundle.Provide(full, go);
+            return go;
+        }
+
+        /// <summary>
         /// Ships a script under the media root as the game does (name.lua.bytes) and runs it.
         /// </summary>
         public LuaManager RunLua(string a_strName, string a_strCode)

@@ -47,13 +47,6 @@ namespace Game.Tests
             return text;
         }
 
-        private static void _Prefab(string a_strPath, params Type[] a_types)
-        {
-            string full = Utility.MediaPathToFullPath(a_strPath);
-            Directory.CreateDirectory(Path.GetDirectoryName(full));
-            AssetBundle.Provide(full, new GameObject(Path.GetFileNameWithoutExtension(a_strPath), a_types));
-        }
-
         [Fact]
         public void TextGraphicRebuildsOnRealChangesAndWhenATrackedFontTextureIsRebuilt()
         {
@@ -203,7 +196,7 @@ namespace Game.Tests
         {
             using (TempAssets assets = new TempAssets())
             {
-                _Prefab("Main/Battle/Camera/Test3DText.prefab", typeof(SuperTextMesh));
+                TempAssets.Prefab("Main/Battle/Camera/Test3DText.prefab", typeof(SuperTextMesh));
                 new GameObject("test").AddComponent<TestSTM3D>();
                 FrameLoop.RunFrame(0.1f);
                 Transform root = GameObject.Find("Test3DText").transform.parent;
@@ -217,8 +210,8 @@ namespace Game.Tests
         {
             using (TempAssets assets = new TempAssets())
             {
-                _Prefab("Main/Battle/Camera/BattleCamera.prefab", typeof(Camera));
-                _Prefab("Main/Battle/Scene/Field.prefab", typeof(FreeParallax));
+                TempAssets.Prefab("Main/Battle/Camera/BattleCamera.prefab", typeof(Camera));
+                TempAssets.Prefab("Main/Battle/Scene/Field.prefab", typeof(FreeParallax));
                 D2ChangeSceneMask mask = new GameObject("mask").AddComponent<D2ChangeSceneMask>();
                 mask.color = Color.red;
                 FrameLoop.RunFrame(0.1f);
