@@ -48,15 +48,7 @@ namespace cs
         /// </summary>
         public static GuiScrollView FindGuiScrollOwner(Transform a_trans)
         {
-            for (Transform trans = a_trans; trans != null; trans = trans.parent)
-            {
-                GuiScrollView scroll = trans.GetComponent<GuiScrollView>();
-                if (scroll != null)
-                {
-                    return scroll;
-                }
-            }
-            return null;
+            return a_trans.GetComponentInParent<GuiScrollView>();
         }
     }
 }
