@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Net.WebSockets;
@@ -99,25 +100,13 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
             return ((ICollection)queue.GetValue(a_socket)).Count;
         }
 
-        /// <summary>
-        /// Reads the capture under the lock that Console's synchronized writer takes.
-        /// </summary>
-        private static bool Logged(ConsoleCapture a_console, string a_strText)
-        {
-            lock (Console.Out)
-            {
-                return a_console.Text.Contains(a_strText);
-            }
-        }
-
         [Fact]
-        public void TcpClientRefusesBadFramesAndRemovedListeners()
+        public void TcpClientSkipsRemovedListeners()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
             CSSocket socket = Singleton<CSSocket>.Get();
             using (TcpClient peer = ConnectTcp(socket, server))
-            using (ConsoleCapture console = new ConsoleCapture())
             {
                 NetworkStream stream = peer.GetStream();
                 int removed = 0;
@@ -126,11 +115,6 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                 socket.AddListener(7, Lua());
                 socket.RemoveListener(7);
                 socket.AddListener(8, d => got = d);
-                // Each receive is read as one frame, so each write waits until the last was read.
-                stream.Write(new byte[] { 7, 0 });
-                Net.Until(() => Logged(console, "socket消息头不完整:2"));
-                stream.Write(new byte[] { 7, 0, 5, 0, 0, 1 });
-                Net.Until(() => Logged(console, "socket消息长度无效:5"));
                 stream.Write(new byte[] { 7, 0, 0, 0, 0 });
                 Net.Until(() => Queued(socket) == 1);
                 socket.Tick(0.02f);
@@ -138,6 +122,29 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                 stream.Write(new byte[] { 8, 0, 1, 0, 0, 4 });
                 Net.Until(() => got != null, () => socket.Tick(0.02f));
                 Assert.Equal(new byte[] { 4 }, got);
+            }
+            server.Stop();
+        }
+
+        [Fact]
+        public void TcpClientDispatchesEachFrameOfTheStreamOnce()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            CSSocket socket = Singleton<CSSocket>.Get();
+            using (TcpClient peer = ConnectTcp(socket, server))
+            {
+                NetworkStream stream = peer.GetStream();
+                List<byte> got = new List<byte>();
+                socket.AddListener(7, d => got.AddRange(d));
+                socket.AddListener(8, d => got.AddRange(d));
+                // Two frames and the start of a third in one write; the third's rest in another.
+                stream.Write(new byte[] { 7, 0, 1, 0, 0, 1, 8, 0, 1, 0, 0, 2, 7, 0, 2 });
+                Net.Until(() => Queued(socket) == 2);
+                stream.Write(new byte[] { 0, 0, 3, 4 });
+                Net.Until(() => got.Count == 4, () => socket.Tick(0.02f));
+                socket.Tick(0.02f);
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, got);
             }
             server.Stop();
         }
@@ -202,6 +209,25 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
             Assert.Equal(0, failed);
             ws.Tick(0.6f);
             Assert.Equal((2, 1, 1), (drops, back, failed));
+        }
+
+        [Fact]
+        public void WebSocketConnectAfterAFailedReconnectReconnectsOnTheNextDrop()
+        {
+            int back = 0, failed = 0;
+            CSWebSocket ws = Singleton<CSWebSocket>.Get();
+            ws.onDisconnect.AddListener(ws.Reconnect);
+            ws.onReconnectSuccess.AddListener(() => back++);
+            ws.onReconnectFail.AddListener(() => failed++);
+            ws.Connect("ws://127.0.0.1:" + Net.FreePort() + "/");
+            Net.Until(() => failed == 1, () => ws.Tick(0.6f));
+            using (WsServer server = new WsServer())
+            {
+                ws.Connect(server.url);
+                Net.Until(() => server.socket != null);
+                server.Drop();
+                Net.Until(() => back == 1, () => ws.Tick(0.2f));
+            }
         }
         #endregion
 
@@ -307,6 +333,21 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
 
                 Assert.Null(got);
                 Assert.Equal((0, 1), (Count(), Count("timeouts")));
+            }
+        }
+
+        [Fact]
+        public void HttpTimeoutsReachTheCodeCallback()
+        {
+            using (HttpServer server = new HttpServer())
+            {
+                CSHttpServer http = Singleton<CSHttpServer>.Get();
+                string timedOut = null;
+                UnityWebRequest slow = http.Post("s_x", "127.0.0.1", server.port, new byte[] { 1 }, 1);
+                http.AddListener(slow, d => { }, 0, e => timedOut = e);
+                Net.Until(() => slow.isDone);
+                http.Tick(0.02f);
+                Assert.Equal("Request timeout", timedOut);
             }
         }
         #endregion

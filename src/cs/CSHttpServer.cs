@@ -121,13 +121,14 @@ namespace cs
                 HttpListener listener = m_listListener[i];
 				if (listener!= null && listener.req != null && listener.req.isDone)
                 {
-                    // On error only the Lua timeout callback runs, and only when the error text is
+                    // On error only the timeout callbacks run, and only when the error text is
                     // exactly "Request timeout". The success callbacks never run.
                     if (listener.req.isNetworkError || listener.req.isHttpError)
                     {
                         Logger.Error("网络错误----->{0}", listener.req.error);
 						if ("Request timeout" == listener.req.error) {
 							if(listener.OnTimeOut!=null) listener.OnTimeOut.Call ();
+						if(listener.onTimeOut!=null) listener.onTimeOut (listener.req.error);
 						}
                     }
                     else

@@ -331,8 +331,8 @@ namespace cs
         }
 
         /// <summary>
-        /// Each receive is treated as exactly one message starting at byte 0. Bytes beyond the
-        /// declared length are dropped, and a message split across receives is rejected.
+        /// The receives are read as a stream: every complete frame is queued in order, and the
+        /// bytes of a partial one stay at the start of the buffer for the next receive to follow.
         /// </summary>
         public void OnReceiveComplete(object sender, SocketAsyncEventArgs e)
         {
@@ -346,41 +346,42 @@ namespace cs
             Socket client = sender as Socket;
             if (e.SocketError == SocketError.Success && e.BytesTransferred > 0)
             {
-                if (e.BytesTransferred >= m_headByte.Length)
+                int count = e.Offset + e.BytesTransferred;
+                int start = 0;
+                while (count - start >= m_headByte.Length)
                 {
-                    m_receiveCmd[0] = e.Buffer[0];
-                    m_receiveCmd[1] = e.Buffer[1];
+                    m_receiveCmd[0] = e.Buffer[start];
+                    m_receiveCmd[1] = e.Buffer[start + 1];
                     // cmd is read from 2 bytes and length from 3, with the high bytes zeroed. The
                     // largest length is 16777215, but the 1024-byte buffer limits real bodies to
                     // 1019 bytes.
                     m_receiveCmd[2] = 0;
                     m_receiveCmd[3] = 0;
 
-                    m_receiveLenthByte[0] = e.Buffer[2];
-                    m_receiveLenthByte[1] = e.Buffer[3];
-                    m_receiveLenthByte[2] = e.Buffer[4];
+                    m_receiveLenthByte[0] = e.Buffer[start + 2];
+                    m_receiveLenthByte[1] = e.Buffer[start + 3];
+                    m_receiveLenthByte[2] = e.Buffer[start + 4];
                     m_receiveLenthByte[3] = 0;
                     int cmd = BitConverter.ToInt32(m_receiveCmd, 0);
                     int length = BitConverter.ToInt32(m_receiveLenthByte, 0);
-                    if (length >= 0 && length <= e.BytesTransferred - m_headByte.Length)
+                    if (length >= 0 && length <= count - start - m_headByte.Length)
                     {
                         byte[] meesageBodyBuffer = new byte[length];
                         for (int i = 0; i < length; i ++)
                         {
-                            meesageBodyBuffer[i] = e.Buffer[5 + i];
+                            meesageBodyBuffer[i] = e.Buffer[start + 5 + i];
                         }
 
                         this.PushQueue(cmd, meesageBodyBuffer);
+                        start += m_headByte.Length + length;
                     }
                     else
                     {
-                        Logger.Error("socket消息长度无效:{0}", length);
+                        break;
                     }
                 }
-                else
-                {
-                    Logger.Error("socket消息头不完整:{0}", e.BytesTransferred);
-                }
+                Buffer.BlockCopy(e.Buffer, start, e.Buffer, 0, count - start);
+                e.SetBuffer(count - start, e.Buffer.Length - count + start);
                 // Receiving is re-armed only after a successful non-empty read. A zero-byte read,
                 // meaning the peer closed the connection, ends the loop.
                 if (!client.ReceiveAsync(e))

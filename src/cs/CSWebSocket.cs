@@ -25,7 +25,7 @@ namespace cs
         private UnityEvent m_onDisconnect = new UnityEvent();
         /// <summary>
         /// Set on the first close so that onDisconnect fires once per connection loss. It is reset
-        /// only by a successful reconnect.
+        /// by Connect and by a successful reconnect.
         /// </summary>
         private bool m_bDisconnected;              //!< 是否断开网络标记
         private bool m_bDisconnectedCallbackDirty; //!< 断开网络回调标记
@@ -54,6 +54,7 @@ namespace cs
             try
             {
                 m_strAddr = a_addr;
+                m_bDisconnected = false;
                 m_client = new WebSocket(m_strAddr);
                 m_client.OnOpen += _OnOpen;
                 m_client.OnMessage += _OnMessage;
