@@ -328,26 +328,14 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                 http.AddListener(failingLua, Lua(), 0, Lua("OnTimeOut"));
                 UnityWebRequest slow = http.Post("s_x", "127.0.0.1", server.port, new byte[] { 1 }, 1);
                 http.AddListener(slow, Lua(), 0, Lua("OnTimeOut"));
-                Net.Until(() => failing.isDone && failingLua.isDone && slow.isDone);
+                string timedOut = null;
+                UnityWebRequest slowCs = http.Post("s_x", "127.0.0.1", server.port, new byte[] { 1 }, 1);
+                http.AddListener(slowCs, d => got = d, 0, e => timedOut = e);
+                Net.Until(() => failing.isDone && failingLua.isDone && slow.isDone && slowCs.isDone);
                 http.Tick(0.02f);
 
                 Assert.Null(got);
-                Assert.Equal((0, 1), (Count(), Count("timeouts")));
-            }
-        }
-
-        [Fact]
-        public void HttpTimeoutsReachTheCodeCallback()
-        {
-            using (HttpServer server = new HttpServer())
-            {
-                CSHttpServer http = Singleton<CSHttpServer>.Get();
-                string timedOut = null;
-                UnityWebRequest slow = http.Post("s_x", "127.0.0.1", server.port, new byte[] { 1 }, 1);
-                http.AddListener(slow, d => { }, 0, e => timedOut = e);
-                Net.Until(() => slow.isDone);
-                http.Tick(0.02f);
-                Assert.Equal("Request timeout", timedOut);
+                Assert.Equal((0, 1, "Request timeout"), (Count(), Count("timeouts"), timedOut));
             }
         }
         #endregion
