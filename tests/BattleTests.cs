@@ -68,6 +68,11 @@ namespace Game.Tests
         [Fact]
         public void SceneInitPlacesCameraAndSceneThenTicksAndDestroys()
         {
+            GameObject field = new GameObject("Field", typeof(FreeParallax));
+            GameObject layer = new GameObject("layer");
+            layer.transform.SetParent(field.transform, false);
+            field.GetComponent<FreeParallax>().Elements.Add(new FreeParallaxElement { GameObjects = { layer }, SpeedRatio = 0.5f });
+            AssetBundle.Provide(Utility.MediaPathToFullPath("Main/Battle/Scene/Field.prefab"), field);
             m_scene.Init("Main/Battle/Scene/Field.prefab", new Vector3Int(2000, 0, 0), new Vector3Int(0, 1000, -10000));
             Assert.Same(m_scene, D2Scene.Get());
             GameObject root = m_scene.sceneRoot;
@@ -83,12 +88,12 @@ namespace Game.Tests
             Assert.Same(root, m_scene.sceneRoot);
             Assert.Equal(2, root.transform.childCount);
 
-            GameObject layer = new GameObject("layer");
-            m_scene.parallax.Elements.Add(new FreeParallaxElement { GameObjects = { layer }, SpeedRatio = 0.5f });
             m_scene.parallax.Speed = 4f;
             cam.localPosition = new Vector3(3f, 1f, -10f);
             m_scene.UpdateScene(500);
-            Assert.Equal(new Vector3(1f, 0f, 0f), layer.transform.localPosition);
+            Transform sceneLayer = m_scene.parallax.Elements[0].GameObjects[0].transform;
+            Assert.Same(m_scene.parallax.transform, sceneLayer.parent);
+            Assert.Equal((new Vector3(1f, 0f, 0f), Vector3.zero), (sceneLayer.localPosition, layer.transform.localPosition));
             Assert.InRange(cam.localPosition.x, 0.01f, 2.99f);
             for (int i = 0; i < 20; i++)
             {
@@ -99,7 +104,6 @@ namespace Game.Tests
             m_scene.Destroy();
             Assert.Null(D2Scene.Get());
             Assert.True(root == null && cam == null);
-            UnityEngine.Object.Destroy(layer);
         }
 
         [Fact]
@@ -163,10 +167,9 @@ namespace Game.Tests
         [Fact]
         public void EntityAnimationsPlayPauseMixAndMeasure()
         {
-            SkeletonData data = Data("idle", 1f, "run", 0.5f);
-            data.bones.Add(new BoneData("head", 0.5f, -1.25f));
-            data.width = 1.5f;
-            data.height = 2.25f;
+            Write("Media/Main/Battle/Role/Hero.asset", "{\"skeletonData\": {\"bones\": [{\"name\": \"head\", \"x\": 0.5, \"y\": -1.25}], "
+                + "\"animations\": [{\"name\": \"idle\", \"duration\": 1}, {\"name\": \"run\", \"duration\": 0.5}], \"width\": 1.5, \"height\": 2.25}}");
+            SkeletonData data = ((SkeletonDataAsset)Singleton<AssetManager>.Get().CreateObject("Main/Battle/Role/Hero.asset", typeof(SkeletonDataAsset), false).Obj).skeletonData;
             D2Actor actor = Hero<D2Actor>(data);
             SkeletonAnimation body = Body(actor);
             Assert.True(body.loop);
@@ -281,9 +284,13 @@ namespace Game.Tests
         {
             Material mat = new Material();
             D2Actor actor = Hero<D2Actor>(Data("idle", 1f), mat);
+            D2Actor other = new D2Actor(m_scene, 2) { prefabPath = HERO };
+            other.InitGraph();
             GameObject curve = Prefab("Main/Battle/DamageNumber/ColorFillCurve.prefab", typeof(CustomCurve));
             curve.GetComponent<CustomCurve>().curve0 = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.25f, 1f), new Keyframe(0.5f, 0f));
             actor.colorFillEnable = true;
+            Assert.Null(mat.shader ?? Body(other).meshRenderer.materials[0].shader);
+            mat = Body(actor).meshRenderer.materials[0];
             Assert.Equal("Spine/Skeleton Fill", mat.shader.name);
             actor.UpdateGraph(250);
             Assert.Equal(1f, mat.GetFloat("_FillPhase"));

@@ -22,6 +22,7 @@ namespace Game.Tests
         public void Dispose()
         {
             UnityEngine.Object.DestroyImmediate(m_root);
+            Singleton<GuiManager>.Destroy();
             if (m_lua != null)
             {
                 m_lua.Dispose();
@@ -128,6 +129,7 @@ namespace Game.Tests
             scroll.content.localPosition = new Vector3(0f, 50f, 0f);
             GuiObject template = _Add<GuiObject>("item", scroll.content);
             template.GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 40f);
+            template.gameObject.AddComponent<Image>();
             _Add<GuiLabel>("name", template.transform).gameObject.AddComponent<Text>();
             Assert.True(_Init());
             _Lua(@"function OnItem(obj, i) Rec['item' .. i] = obj Rec.log = Rec.log .. i .. ';' end
@@ -143,7 +145,9 @@ function OnSelect(i) Rec.selected = i end");
             Assert.Equal("0;1;2;3;4;", m_rec["log"]);
             Assert.Same(second, m_rec["item4"]);
             Assert.Equal(4, scroll.content.childCount);
-            second.GetComponent<ComUIListElementScript>().OnPointerClick(null);
+            Singleton<GuiManager>.Get();
+            Finger.Frame(TouchPhase.Began, 0f, -30f);
+            Finger.Frame(TouchPhase.Ended, 0f, -30f);
             Assert.Equal(4.0, m_rec["selected"]);
             Assert.Same(view, Utility.FindGuiScrollOwner(second.transform));
         }

@@ -106,23 +106,29 @@ function OnUp(i, names) Rec.index, Rec.names = i, Join(names) end");
         }
 
         /// <summary>
-        /// A hand window holding Card1 to Card4 in a row at y 130, each a button with a card drag.
+        /// A hand window, copied from its prefab as the game opens windows, holding Card1 to Card4
+        /// in a row at y 130, each a button with a card drag.
         /// </summary>
         private CardDrag[] _Hand(bool a_bExtrusion)
         {
             Singleton<GuiManager>.Get();
-            GameObject hand = new GameObject("Hand", typeof(RectTransform), typeof(GuiObject), typeof(GraphicRaycaster), typeof(GuiControl));
+            GameObject prefab = new GameObject("Hand", typeof(RectTransform), typeof(GuiObject), typeof(GraphicRaycaster), typeof(GuiControl));
             if (a_bExtrusion)
             {
-                hand.AddComponent<CardExtrusion>();
+                prefab.AddComponent<CardExtrusion>();
             }
+            for (int i = 0; i < 4; i++)
+            {
+                GuiButton button = _UI<GuiButton>("Card" + (i + 1), prefab.transform, 150f + 110f * i, 130f, 100f, 140f);
+                button.gameObject.AddComponent<Image>();
+                button.gameObject.AddComponent<CardDrag>().root = button.transform;
+            }
+            AssetBundle.Provide(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Hand.prefab"), prefab);
+            GameObject hand = UnityEngine.Object.Instantiate(prefab);
             CardDrag[] cards = new CardDrag[4];
             for (int i = 0; i < 4; i++)
             {
-                GuiButton button = _UI<GuiButton>("Card" + (i + 1), hand.transform, 150f + 110f * i, 130f, 100f, 140f);
-                button.gameObject.AddComponent<Image>();
-                cards[i] = button.gameObject.AddComponent<CardDrag>();
-                cards[i].root = button.transform;
+                cards[i] = hand.transform.GetChild(i).GetComponent<CardDrag>();
                 cards[i].OnDragUp = _Lua("up");
                 cards[i].OnDragDown = _Lua("down");
                 cards[i].OnTouchClick = _Lua("click");
@@ -185,6 +191,12 @@ function OnUp(i, names) Rec.index, Rec.names = i, Join(names) end");
             _Tick(_T(TouchPhase.Canceled, 5f, 5f, 1));
             _Tick();
             Assert.Equal("begin(10.0, 10.0) click end(10.0, 10.0) begin(5.0, 5.0) cancel", _Log());
+
+            // Two fingers landing together: the first one is the touch.
+            _Tick(_T(TouchPhase.Began, 20f, 20f), _T(TouchPhase.Began, 30f, 30f, 1));
+            _Tick(_T(TouchPhase.Ended, 20f, 20f));
+            _Tick();
+            Assert.Equal("begin(20.0, 20.0) click end(20.0, 20.0)", _Log());
 
             // Only the first finger counts; one latched after it began raises no begin.
             _Tick(_T(TouchPhase.Began, 1f, 1f));
@@ -349,31 +361,22 @@ function OnUp(i, names) Rec.index, Rec.names = i, Join(names) end");
             DragCuisine item = scroll.content.GetChild(1).GetComponent<DragCuisine>();
             item.SetIndex(7);
             item.AddPointUpListener(_Lua("OnUp"));
-            PointerEventData data = new PointerEventData(gui.InputHandler);
-            Action<float, float> point = (x, y) => data.position = Input.mousePosition = new Vector3(x, y, 0f);
 
-            point(640f, 490f);
-            item.OnPointerDown(data);
-            item.OnBeginDrag(data);
-            point(630f, 500f);
-            item.OnDrag(data);
-            item.OnEndDrag(data);
-            Assert.Equal(60f, scroll.content.localPosition.y);
-            item.OnPointerUp(data);
-            Assert.Equal((7.0, "Item(Clone)"), (m_rec["index"], m_rec["names"]));
+            // The drag begins 10 px from the press, and scrolls from there.
+            _Tick(_T(TouchPhase.Began, 640f, 490f));
+            _Tick(_T(TouchPhase.Moved, 640f, 500f));
+            _Tick(_T(TouchPhase.Moved, 630f, 510f));
+            _Tick(_T(TouchPhase.Ended, 630f, 510f));
+            Assert.Equal((60f, 7.0, "Item(Clone)"), (scroll.content.localPosition.y, m_rec["index"], m_rec["names"]));
 
-            point(640f, 500f);
-            item.OnPointerDown(data);
-            item.OnBeginDrag(data);
-            point(650f, 400f);
-            item.OnDrag(data);
+            _Tick(_T(TouchPhase.Began, 640f, 500f));
+            _Tick(_T(TouchPhase.Moved, 650f, 400f));
             Transform copy = window.transform.GetChild(window.transform.childCount - 1);
-            point(640f, 160f);
-            item.OnDrag(data);
-            item.OnEndDrag(data);
+            string copyName = copy.name;
+            _Tick(_T(TouchPhase.Moved, 640f, 160f));
             Assert.Equal((new Vector3(640f, 160f, 0f), 60f), (copy.position, scroll.content.localPosition.y));
-            item.OnPointerUp(data);
-            Assert.Equal(copy.name + ",Hero", m_rec["names"]);
+            _Tick(_T(TouchPhase.Ended, 640f, 160f));
+            Assert.Equal(copyName + ",Hero", m_rec["names"]);
             Assert.True(copy == null);
         }
     }

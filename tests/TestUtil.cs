@@ -205,3 +205,21 @@ namespace Game.Tests
         }
     }
 }
+
+namespace Game.Tests
+{
+    using UnityEngine;
+
+    public static class Finger
+    {
+        /// <summary>
+        /// One frame with a finger at (a_x, a_y) in a_phase; no finger is down after it.
+        /// </summary>
+        public static void Frame(TouchPhase a_phase, float a_x, float a_y)
+        {
+            Input.touches = new[] { new Touch { phase = a_phase, position = new Vector2(a_x, a_y) } };
+            FrameLoop.RunFrame(0.05f);
+            Input.touches = new Touch[0];
+        }
+    }
+}

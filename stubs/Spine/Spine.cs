@@ -11,6 +11,10 @@ namespace Spine
         public string name;
         public float duration;
 
+        private Animation()
+        {
+        }
+
         public Animation(string a_strName, float a_fDuration)
         {
             name = a_strName;
@@ -23,6 +27,10 @@ namespace Spine
         public string name;
         public float x;
         public float y;
+
+        private BoneData()
+        {
+        }
 
         public BoneData(string a_strName, float a_fX, float a_fY)
         {

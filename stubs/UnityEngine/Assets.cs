@@ -55,16 +55,15 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Serves a_asset for the file a_strFullPath. A GameObject so given leaves the scene, as
-        /// a prefab.
+        /// Serves a_asset for the file a_strFullPath. A GameObject so given leaves the scene with
+        /// its whole hierarchy, as a prefab.
         /// </summary>
         public static void Provide(string a_strFullPath, Object a_asset)
         {
             GameObject go = a_asset as GameObject;
             if (go != null)
             {
-                go.m_bIsAsset = true;
-                FrameLoop.ms_listGameObjects.Remove(go);
+                go._MarkAsset();
             }
             ms_dictProvided[Path.GetFullPath(a_strFullPath)] = a_asset;
         }
@@ -108,8 +107,7 @@ namespace UnityEngine
             else if (a_type == typeof(GameObject))
             {
                 GameObject go = new GameObject();
-                go.m_bIsAsset = true;
-                FrameLoop.ms_listGameObjects.Remove(go);
+                go._MarkAsset();
                 asset = go;
             }
             else

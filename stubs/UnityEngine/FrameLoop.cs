@@ -195,10 +195,19 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition { get; set; }
         public static bool multiTouchEnabled { get; set; } = true;
-        public static Touch[] touches { get; set; } = new Touch[0];
+        private static Touch[] ms_touches = new Touch[0];
         public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         public static readonly bool[] mouseButtonsDown = new bool[3];
         public static readonly bool[] mouseButtonsUp = new bool[3];
+
+        /// <summary>
+        /// The fingers on the screen; with multiTouchEnabled off, only the first of them.
+        /// </summary>
+        public static Touch[] touches
+        {
+            get { return multiTouchEnabled || ms_touches.Length < 2 ? ms_touches : new[] { ms_touches[0] }; }
+            set { ms_touches = value; }
+        }
 
         public static int touchCount
         {

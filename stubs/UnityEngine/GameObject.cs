@@ -166,6 +166,19 @@ namespace UnityEngine
             FrameLoop.ms_listGameObjects.Remove(this);
         }
 
+        /// <summary>
+        /// This object and everything below it leave the scene, as a prefab's hierarchy.
+        /// </summary>
+        internal void _MarkAsset()
+        {
+            m_bIsAsset = true;
+            FrameLoop.ms_listGameObjects.Remove(this);
+            foreach (Transform child in transform)
+            {
+                child.gameObject._MarkAsset();
+            }
+        }
+
         private Component _FindInChildren(Type a_type)
         {
             if (!activeInHierarchy)
@@ -271,7 +284,7 @@ namespace UnityEngine
 
         private static void _CopyFields(object a_src, object a_dst, Dictionary<Object, Object> a_map)
         {
-            for (Type type = a_src.GetType(); type != typeof(Object); type = type.BaseType)
+            for (Type type = a_src.GetType(); type != null && type != typeof(Object); type = type.BaseType)
             {
                 if (type == typeof(MonoBehaviour))
                 {
@@ -314,6 +327,16 @@ namespace UnityEngine
                     listCopy.Add(_CopyValue(item, a_map));
                 }
                 return listCopy;
+            }
+            // A plain [Serializable] class of the game's gets its own copy, as the engine's
+            // serializer gives it.
+            Type valueType = a_value == null ? null : a_value.GetType();
+            if (valueType != null && valueType.IsClass && (valueType.Attributes & TypeAttributes.Serializable) != 0
+                && valueType.Assembly == typeof(Object).Assembly && !(a_value is Object) && !(a_value is Delegate))
+            {
+                object copy = Activator.CreateInstance(valueType, true);
+                _CopyFields(a_value, copy, a_map);
+                return copy;
             }
             return a_value;
         }

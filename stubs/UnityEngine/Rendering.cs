@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's rendering objects. Nothing is drawn: cameras map points with a
-// plain orthographic projection over the whole screen, and materials keep the values set on them.
+// plain orthographic projection over the whole screen, materials keep the values set on them, and
+// a renderer's materials are its own copies once read.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -49,6 +50,22 @@ namespace UnityEngine
     public class Material : Object
     {
         private readonly Dictionary<string, float> m_dictValues = new Dictionary<string, float>();
+        /// <summary>
+        /// The renderer this material was copied for by Renderer.materials.
+        /// </summary>
+        internal Renderer m_owner;
+
+        public Material()
+        {
+        }
+
+        public Material(Material a_source)
+        {
+            name = a_source.name;
+            shader = a_source.shader;
+            mainTexture = a_source.mainTexture;
+            m_dictValues = new Dictionary<string, float>(a_source.m_dictValues);
+        }
 
         public Shader shader { get; set; }
         public Texture mainTexture { get; set; }
@@ -73,7 +90,27 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public Material[] materials = new Material[0];
+        private Material[] m_materials = new Material[0];
+
+        /// <summary>
+        /// The first read gives this renderer its own copy of each material it was given.
+        /// </summary>
+        public Material[] materials
+        {
+            get
+            {
+                for (int i = 0; i < m_materials.Length; i++)
+                {
+                    if (m_materials[i] != null && !ReferenceEquals(m_materials[i].m_owner, this))
+                    {
+                        m_materials[i] = new Material(m_materials[i]);
+                        m_materials[i].m_owner = this;
+                    }
+                }
+                return m_materials;
+            }
+            set { m_materials = value; }
+        }
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; }
     }
