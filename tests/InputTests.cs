@@ -287,6 +287,18 @@ function OnUp(i, names) Rec.index, Rec.names = i, Join(names) end");
         }
 
         [Fact]
+        public void ACardHeldRightOfTheMiddleStaysWhereItIsHeld()
+        {
+            CardDrag[] cards = _Hand(false);
+            _Tick(_T(TouchPhase.Began, 480f, 130f));
+            for (int i = 0; i < 20; i++)
+            {
+                _Tick(_T(TouchPhase.Moved, 700f, 124f));
+            }
+            Assert.Equal(new Vector3(700f, 124f, 0f), cards[3].root.position);
+        }
+
+        [Fact]
         public void DragCardEasesToItsTarget()
         {
             DragCard card = new GameObject("DragCard").AddComponent<DragCard>();

@@ -714,13 +714,13 @@ namespace cs
 
             // A probe outside the viewport snaps x or y to a fixed edge value; a right overflow
             // wins over a left one because it is checked later.
-            Vector3 worldPointLeft = root.TransformPoint(root.position - m_leftPos);
+            Vector3 worldPointLeft = root.TransformPoint(-m_leftPos);
             Vector3 point1 = m_camera.WorldToViewportPoint(worldPointLeft);
 
-            Vector3 worldPointRight = root.TransformPoint(root.position + m_rightPos);
+            Vector3 worldPointRight = root.TransformPoint(m_rightPos);
             Vector3 point2 = m_camera.WorldToViewportPoint(worldPointRight);
 
-            Vector3 worldPointVertical = root.TransformPoint(root.position + m_veticalPos);
+            Vector3 worldPointVertical = root.TransformPoint(m_veticalPos);
             Vector3 point3 = m_camera.WorldToViewportPoint(worldPointVertical);
 
             float y = root.position.y;
