@@ -1,3 +1,4 @@
+using cs;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -5,7 +6,8 @@ namespace Scripts.UI
 {
     /// <summary>
     /// One shown item of a ComUIListScript; m_index is the item it shows now. A click selects it,
-    /// and a drag on it scrolls the list as well as being reported.
+    /// and a drag on it scrolls the list as well as being reported; a DragCuisine on the item does
+    /// that scrolling itself, so the drag is then only reported.
     /// </summary>
     public class ComUIListElementScript : MonoBehaviour, IPointerClickHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
@@ -22,7 +24,10 @@ namespace Scripts.UI
 
         public void OnBeginDrag(PointerEventData a_eventData)
         {
-            m_list.m_scrollRect.OnBeginDrag(a_eventData);
+            if (GetComponent<DragCuisine>() == null)
+            {
+                m_list.m_scrollRect.OnBeginDrag(a_eventData);
+            }
             if (m_list.OnItemBeginDrag != null)
             {
                 m_list.OnItemBeginDrag(this);
@@ -31,12 +36,18 @@ namespace Scripts.UI
 
         public void OnDrag(PointerEventData a_eventData)
         {
-            m_list.m_scrollRect.OnDrag(a_eventData);
+            if (GetComponent<DragCuisine>() == null)
+            {
+                m_list.m_scrollRect.OnDrag(a_eventData);
+            }
         }
 
         public void OnEndDrag(PointerEventData a_eventData)
         {
-            m_list.m_scrollRect.OnEndDrag(a_eventData);
+            if (GetComponent<DragCuisine>() == null)
+            {
+                m_list.m_scrollRect.OnEndDrag(a_eventData);
+            }
             if (m_list.OnItemEndDrag != null)
             {
                 m_list.OnItemEndDrag(this);
