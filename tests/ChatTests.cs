@@ -111,6 +111,25 @@ function OnValue(pos) Rec.y = pos.y end");
         }
 
         [Fact]
+        public void EachItemExpandsFromAndCollapsesToItsOwnMeasuredHeight()
+        {
+            m_prefab.AddComponent<Text>().fontSize = 20;
+            m_prefab.GetComponent<ContentSizeFitter>().verticalFit = ContentSizeFitter.FitMode.PreferredSize;
+            ((RectTransform)m_prefab.transform).sizeDelta = new Vector2(100f, 30f);
+            m_view.SetCount(2);
+            ChatMessageViewsHolder a = m_sria.GetItemViewsHolderIfVisible(0), b = m_sria.GetItemViewsHolderIfVisible(1);
+            a.root.GetComponent<Text>().text = new string('x', 15);
+            b.root.GetComponent<Text>().text = new string('x', 35);
+            FrameLoop.RunFrame(0.1f);
+            a.expandCollapseOnClickBehaviour.OnPointerClick(null);
+            Assert.Equal(80f, a.root.rect.height);
+            b.expandCollapseOnClickBehaviour.OnPointerClick(null);
+            Assert.Equal((40f, 160f), (a.root.rect.height, b.root.rect.height));
+            b.expandCollapseOnClickBehaviour.OnPointerClick(null);
+            Assert.Equal(80f, b.root.rect.height);
+        }
+
+        [Fact]
         public void ScrollingAndDraggingReachLuaAndRemoveAllItemsEmptiesTheList()
         {
             m_view.SetCount(5);

@@ -56,8 +56,8 @@ namespace cs
             if (contentSizeFitter)
                 contentSizeFitter.enabled = false;
             expandCollapseOnClickBehaviour = root.GetComponent<ExpandCollapseOnClick>();
-            // The root's height at collect time becomes the collapsed size that the expand size is
-            // derived from.
+            // The root's height at collect time is the collapsed size until the adapter sets the
+            // item's measured height in its twin pass.
             nonExpandedSize = root.rect.height;
             expanded = false;
         }

@@ -138,6 +138,8 @@ namespace cs
             base.OnItemHeightChangedPreTwinPass(vh);
             // Remember: we're handling
             _Params.Data[vh.ItemIndex].HasPendingVisualSizeChange = false;
+            vh.nonExpandedSize = vh.root.rect.height;
+            vh.UpdateFromModel(_Params.Data[vh.ItemIndex]);
             if (vh.contentSizeFitter)
                 vh.contentSizeFitter.enabled = false;
         }
@@ -176,10 +178,12 @@ namespace cs
                     // This is the ratio of the requested size to this item's full expanded size,
                     // and the tracked item gets the remaining share. For example, with 80, factor
                     // 2 and a request of 120, the ratio is 0.75 and the tracked item becomes
-                    // Lerp(80, 160, 0.25) = 100. This holder's nonExpandedSize is used for both
-                    // items.
+                    // Lerp(80, 160, 0.25) = 100, from the tracked item's own collapsed size when it
+                    // is visible.
+                    var expandedVH = GetItemViewsHolderIfVisible(_IndexOfCurrentlyExpandedItem);
+                    float expandedNonExpandedSize = expandedVH != null ? expandedVH.nonExpandedSize : vh.nonExpandedSize;
                     float stillCollapsedSize = newRequestedSize / (vh.nonExpandedSize * _Params.expandableItemExpandFactor);
-                    float newExpandedSize = Mathf.Lerp(vh.nonExpandedSize, vh.nonExpandedSize * _Params.expandableItemExpandFactor, 1f - stillCollapsedSize);
+                    float newExpandedSize = Mathf.Lerp(expandedNonExpandedSize, expandedNonExpandedSize * _Params.expandableItemExpandFactor, 1f - stillCollapsedSize);
                     RequestChangeItemSizeAndUpdateLayout(_IndexOfCurrentlyExpandedItem, newExpandedSize);
                 }
                 return true;
