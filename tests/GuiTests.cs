@@ -196,7 +196,7 @@ end").GetFunction("MakeTabs").Call(page);
             adjust.MaxWidth = 70;
             text.fontSize = 10;
             List<(ContentSizeFitter.FitMode, ContentSizeFitter.FitMode)> modes = new List<(ContentSizeFitter.FitMode, ContentSizeFitter.FitMode)>();
-            foreach (string s in new[] { "abcdefgh", "abcdefghijklmn", "abcdefghijklmnopq" })
+            foreach (string s in new[] { "abcdefgh", "abcdefghijkl", "abcdefghijklmnopq" })
             {
                 text.text = s;
                 FrameLoop.RunFrame(0.1f);
@@ -205,6 +205,7 @@ end").GetFunction("MakeTabs").Call(page);
             Assert.Equal(new[] { (ContentSizeFitter.FitMode.Unconstrained, ContentSizeFitter.FitMode.Unconstrained),
                 (ContentSizeFitter.FitMode.PreferredSize, ContentSizeFitter.FitMode.Unconstrained),
                 (ContentSizeFitter.FitMode.Unconstrained, ContentSizeFitter.FitMode.PreferredSize) }, modes);
+            Assert.Equal(70f, text.rectTransform.rect.width);
         }
 
         [Fact]

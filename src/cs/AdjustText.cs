@@ -44,6 +44,7 @@ namespace cs
                 }
                 else
                 {
+                    m_text.rectTransform.sizeDelta = new Vector2(MaxWidth, m_text.rectTransform.sizeDelta.y);
                     m_sizeFitter.horizontalFit = ContentSizeFitter.FitMode.Unconstrained;
                     m_sizeFitter.verticalFit = ContentSizeFitter.FitMode.PreferredSize;
                 }
