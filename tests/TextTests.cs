@@ -40,6 +40,7 @@ namespace Game.Tests
         {
             GameObject go = new GameObject("text", typeof(RectTransform));
             go.transform.SetParent(a_parent.transform, false);
+            ((RectTransform)go.transform).sizeDelta = new Vector2(200f, 40f);
             CountingText text = go.AddComponent<CountingText>();
             text.font = a_font;
             text.fontSize = 20;
@@ -91,6 +92,16 @@ namespace Game.Tests
             bitmap.fontSize = 40;
             text.font = bitmap;
             Assert.Equal((30f, 60f), (text.preferredWidth, text.preferredHeight));
+        }
+
+        [Fact]
+        public void WrappedTextBreaksAtSpacesWithinTheRectWidth()
+        {
+            CountingText text = _Text(new GameObject("Canvas", typeof(RectTransform), typeof(Canvas)), new Font(), "aaaaaaaaaa bbbbbbbbbb cccccccccc dddddddddd");
+            FrameLoop.RunFrame(0.1f);
+            Assert.Equal((430f, 80f), (text.preferredWidth, text.preferredHeight));
+            text.horizontalOverflow = HorizontalWrapMode.Overflow;
+            Assert.Equal(20f, text.preferredHeight);
         }
 
         [Fact]

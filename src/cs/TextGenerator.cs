@@ -4,7 +4,8 @@ using UnityEngine;
 namespace cs
 {
     /// <summary>
-    /// Lays out the text last given to GenerateTextMesh with textData: lines split at '\n', each
+    /// Lays out the text last given to GenerateTextMesh with textData: lines split at '\n' and,
+    /// with HorizontalWrapMode.Wrap, at the rect's width (after a space where there is one), each
     /// character a quad as wide as the font's advance and a line high, the block placed in the
     /// object's rect by the alignment. Sizes are in pixels (the font size times the TextGraphic's
     /// pixelsPerUnit); the mesh is in the object's units.
@@ -49,7 +50,7 @@ namespace cs
 
         public float GetPreferredHeight()
         {
-            return _Prepare().Length * _LineHeight();
+            return _Wrap(_Prepare()).Count * _LineHeight();
         }
 
         public void GenerateTextMesh(string a_strText, GameObject a_obj, Mesh a_mesh)
@@ -60,16 +61,16 @@ namespace cs
                 m_obj = a_obj;
                 m_bValid = false;
             }
-            string[] arrLines = _Prepare();
+            List<string> arrLines = _Wrap(_Prepare());
             float fScale = _Scale();
             float fLineHeight = _LineHeight();
             RectTransform rt = a_obj.transform as RectTransform;
             Rect rect = rt != null ? rt.rect : new Rect();
             Vector2 pivot = TextGraphic.GetTextAnchorPivot(textData.alignment);
-            float fTop = (rect.yMin + rect.height * pivot.y) * fScale + arrLines.Length * fLineHeight * (1f - pivot.y);
+            float fTop = (rect.yMin + rect.height * pivot.y) * fScale + arrLines.Count * fLineHeight * (1f - pivot.y);
             List<Vector3> listVertices = new List<Vector3>();
             List<int> listTriangles = new List<int>();
-            for (int i = 0; i < arrLines.Length; i++)
+            for (int i = 0; i < arrLines.Count; i++)
             {
                 float fX = (rect.xMin + rect.width * pivot.x) * fScale - _LineWidth(arrLines[i]) * pivot.x;
                 float fY = fTop - (i + 1) * fLineHeight;
@@ -112,6 +113,36 @@ namespace cs
                 m_font.RequestCharactersInTexture(m_strText, m_nSize, textData.fontStyle);
             }
             return m_strText.Split('\n');
+        }
+
+        /// <summary>
+        /// The lines broken where they would pass the rect's width, at the last space before that
+        /// point or else at the character that does not fit; unchanged unless wrapping.
+        /// </summary>
+        private List<string> _Wrap(string[] a_arrLines)
+        {
+            List<string> listLines = new List<string>();
+            RectTransform rt = m_obj != null ? m_obj.transform as RectTransform : null;
+            foreach (string strLine in a_arrLines)
+            {
+                int nStart = 0;
+                int nSpace = -1;
+                for (int i = 0; i < strLine.Length; i++)
+                {
+                    if (strLine[i] == ' ')
+                    {
+                        nSpace = i;
+                    }
+                    else if (textData.horizontalOverflow == HorizontalWrapMode.Wrap && rt != null && i > nStart && _LineWidth(strLine.Substring(nStart, i + 1 - nStart)) > rt.rect.width * _Scale())
+                    {
+                        int nEnd = nSpace > nStart ? nSpace : i;
+                        listLines.Add(strLine.Substring(nStart, nEnd - nStart));
+                        nStart = nEnd == nSpace ? nEnd + 1 : nEnd;
+                    }
+                }
+                listLines.Add(strLine.Substring(nStart));
+            }
+            return listLines;
         }
 
         private float _Scale()
