@@ -725,11 +725,11 @@ public class D2Entity : D2Object
                     Singleton<AssetManager>.Get().DestroyObject(asset);
                     Logger.LogEx("battleData", "清除动画数据:{0}", m_listSkeleton.Count);
                 };
-                // The same cleanup is hooked to interrupt, end, complete and dispose, so the
-                // effect is released whichever way its track finishes.
+                // The same cleanup is hooked to interrupt, end and dispose, and to complete only
+                // for a one-pass effect, since a looping track completes at every pass end.
                 state.Interrupt = trackStart;
                 state.End = trackStart;
-                state.Complete = trackStart;
+                state.Complete = bLoop ? null : trackStart;
                 state.Dispose = trackStart;
                 
                 // The skeleton is added to m_listSkeleton so that UpdateGraph advances it, since

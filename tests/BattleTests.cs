@@ -246,6 +246,10 @@ namespace Game.Tests
                 Assert.Equal(new Vector3(1f, 2f, 0f), pars[1].transform.localPosition);
                 Assert.Equal(new Vector3(2f, 2f, 1f), pars[1].transform.localScale);
             }
+            actor.UpdateGraph(1200);
+            List<GameObject> looping = new List<GameObject>();
+            actor.GetAllParGameObjects(looping);
+            Assert.Equal(2, looping.Count);
         }
 
         [Fact]
