@@ -4,7 +4,6 @@ using cs;
 using frame8.ScrollRectItemsAdapter.Util;
 using LuaInterface;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -52,6 +51,7 @@ function OnValue(pos) Rec.y = pos.y end");
         {
             UnityEngine.Object.DestroyImmediate(m_root);
             UnityEngine.Object.DestroyImmediate(m_prefab);
+            Singleton<GuiManager>.Destroy();
             m_lua.Dispose();
         }
 
@@ -72,6 +72,7 @@ function OnValue(pos) Rec.y = pos.y end");
             m_prefab.AddComponent<Text>().text = new string('x', 25);
             m_prefab.GetComponent<Text>().fontSize = 20;
             m_prefab.GetComponent<ContentSizeFitter>().verticalFit = ContentSizeFitter.FitMode.PreferredSize;
+            GuiChatScrollView copyView = UnityEngine.Object.Instantiate(m_root).GetComponentInChildren<GuiChatScrollView>();
             m_view.AddItem(true);
             GuiObject first = Assert.IsType<GuiObject>(_Rec("item0"));
             m_view.AddItem(true);
@@ -90,14 +91,22 @@ function OnValue(pos) Rec.y = pos.y end");
             Assert.Equal((2, "0;1;0;1;2;0;1;", 120f), (m_view.itemsCount, _Rec("log"), m_content.rect.height));
             Assert.True(removed == null);
             Assert.Same(first, _Rec("item0"));
+
+            // A second window made from the same one keeps its own items.
+            copyView.AddItem(true);
+            Assert.Equal((1, 2), (copyView.itemsCount, m_view.itemsCount));
+            UnityEngine.Object.DestroyImmediate(copyView.transform.parent.gameObject);
         }
 
         [Fact]
         public void ExpandingAnItemCollapsesTheOneBeforeAndSizeRequestsResizeItems()
         {
+            m_prefab.AddComponent<Image>();
             m_view.SetCount(3);
             ChatMessageViewsHolder a = m_sria.GetItemViewsHolderIfVisible(0), b = m_sria.GetItemViewsHolderIfVisible(2);
-            a.expandCollapseOnClickBehaviour.OnPointerClick(null);
+            Singleton<GuiManager>.Get();
+            Finger.Frame(TouchPhase.Began, 0f, 30f);
+            Finger.Frame(TouchPhase.Ended, 0f, 30f);
             Assert.Equal((80f, true, 0, 160f), (a.root.rect.height, a.expandCollapseOnClickBehaviour.expanded, m_view.expandedItemIndex, m_content.rect.height));
             b.expandCollapseOnClickBehaviour.OnPointerClick(null);
             Assert.Equal((40f, false, 80f, 2), (a.root.rect.height, a.expandCollapseOnClickBehaviour.expanded, b.root.rect.height, m_view.expandedItemIndex));
@@ -142,8 +151,11 @@ function OnValue(pos) Rec.y = pos.y end");
             m_lua.DoString("function OnBegin() Rec.log = Rec.log .. 'begin;' end function OnEnd() Rec.log = Rec.log .. 'end;' end");
             m_view.OnItemBeginDrag = m_lua.GetFunction("OnBegin");
             m_view.OnItemEndDrag = m_lua.GetFunction("OnEnd");
-            ((IBeginDragHandler)m_view).OnBeginDrag(new PointerEventData(null));
-            ((IEndDragHandler)m_view).OnEndDrag(new PointerEventData(null));
+            Singleton<GuiManager>.Get();
+            m_view.gameObject.AddComponent<Image>();
+            Finger.Frame(TouchPhase.Began, 0f, 0f);
+            Finger.Frame(TouchPhase.Moved, 0f, 20f);
+            Finger.Frame(TouchPhase.Ended, 0f, 20f);
 
             m_view.RemoveAllItems();
             Assert.Equal((0, 0f, -1), (m_view.itemsCount, m_content.rect.height, m_view.expandedItemIndex));

@@ -4,7 +4,6 @@ using cs;
 using LuaInterface;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
