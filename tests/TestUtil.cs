@@ -177,6 +177,10 @@ namespace Game.Tests
                         while (true)
                         {
                             WebSocketReceiveResult r = await ws.ReceiveAsync(buffer, CancellationToken.None);
+                            if (r.MessageType == WebSocketMessageType.Close)
+                            {
+                                break;
+                            }
                             received.Add(Encoding.UTF8.GetString(buffer, 0, r.Count));
                         }
                     });
