@@ -331,8 +331,8 @@ namespace UnityEngine
             // A plain [Serializable] class of the game's gets its own copy, as the engine's
             // serializer gives it.
             Type valueType = a_value == null ? null : a_value.GetType();
-            if (valueType != null && valueType.IsClass && (valueType.Attributes & TypeAttributes.Serializable) != 0
-                && valueType.Assembly == typeof(Object).Assembly && !(a_value is Object) && !(a_value is Delegate))
+            if (valueType != null && valueType.IsClass && valueType.IsDefined(typeof(SerializableAttribute), false)
+                && valueType.Assembly == typeof(Object).Assembly && !(a_value is Object))
             {
                 object copy = Activator.CreateInstance(valueType, true);
                 _CopyFields(a_value, copy, a_map);
