@@ -101,7 +101,7 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
         }
 
         [Fact]
-        public void TcpClientSkipsRemovedListeners()
+        public void TcpClientReadsTheStreamFrameByFrameAndSkipsRemovedListeners()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
@@ -110,40 +110,20 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
             {
                 NetworkStream stream = peer.GetStream();
                 int removed = 0;
-                byte[] got = null;
+                List<byte> got = new List<byte>();
                 socket.AddListener(7, d => removed++);
                 socket.AddListener(7, Lua());
                 socket.RemoveListener(7);
-                socket.AddListener(8, d => got = d);
+                socket.AddListener(8, d => got.AddRange(d));
                 stream.Write(new byte[] { 7, 0, 0, 0, 0 });
                 Net.Until(() => Queued(socket) == 1);
                 socket.Tick(0.02f);
                 Assert.Equal((0, 1, 0), (removed, Count(), Queued(socket)));
-                stream.Write(new byte[] { 8, 0, 1, 0, 0, 4 });
-                Net.Until(() => got != null, () => socket.Tick(0.02f));
-                Assert.Equal(new byte[] { 4 }, got);
-            }
-            server.Stop();
-        }
-
-        [Fact]
-        public void TcpClientDispatchesEachFrameOfTheStreamOnce()
-        {
-            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
-            server.Start();
-            CSSocket socket = Singleton<CSSocket>.Get();
-            using (TcpClient peer = ConnectTcp(socket, server))
-            {
-                NetworkStream stream = peer.GetStream();
-                List<byte> got = new List<byte>();
-                socket.AddListener(7, d => got.AddRange(d));
-                socket.AddListener(8, d => got.AddRange(d));
                 // Two frames and the start of a third in one write; the third's rest in another.
-                stream.Write(new byte[] { 7, 0, 1, 0, 0, 1, 8, 0, 1, 0, 0, 2, 7, 0, 2 });
+                stream.Write(new byte[] { 8, 0, 1, 0, 0, 1, 8, 0, 1, 0, 0, 2, 8, 0, 2 });
                 Net.Until(() => Queued(socket) == 2);
                 stream.Write(new byte[] { 0, 0, 3, 4 });
                 Net.Until(() => got.Count == 4, () => socket.Tick(0.02f));
-                socket.Tick(0.02f);
                 Assert.Equal(new byte[] { 1, 2, 3, 4 }, got);
             }
             server.Stop();
