@@ -377,6 +377,12 @@ namespace cs
                     }
                     else
                     {
+                        // A frame longer than the buffer can never arrive whole: it is dropped.
+                        if (m_headByte.Length + length > e.Buffer.Length)
+                        {
+                            Logger.Error("socket消息长度无效:{0}", length);
+                            start = count;
+                        }
                         break;
                     }
                 }
