@@ -120,6 +120,22 @@ function OnValue(pos) Rec.y = pos.y end");
         }
 
         [Fact]
+        public void TheExpandedItemIsTrackedThroughInsertsAndRemovalsAndCollapsesWhenAnotherExpands()
+        {
+            m_view.SetCount(3);
+            ChatMessageViewsHolder a = m_sria.GetItemViewsHolderIfVisible(0), b = m_sria.GetItemViewsHolderIfVisible(1);
+            m_view.SetItemExpanded(1);
+            a.expandCollapseOnClickBehaviour.OnPointerClick(null);
+            Assert.Equal((0, true, false), (m_view.expandedItemIndex, a.expandCollapseOnClickBehaviour.expanded, b.expandCollapseOnClickBehaviour.expanded));
+            m_view.AddItem(false);
+            Assert.Equal((1, true, false), (m_view.expandedItemIndex, a.expandCollapseOnClickBehaviour.expanded, m_sria.GetItemViewsHolderIfVisible(0).expandCollapseOnClickBehaviour.expanded));
+            m_view.RemoveItem(false);
+            Assert.Equal((0, true), (m_view.expandedItemIndex, a.expandCollapseOnClickBehaviour.expanded));
+            m_view.RemoveItem(false);
+            Assert.Equal(-1, m_view.expandedItemIndex);
+        }
+
+        [Fact]
         public void EachItemExpandsFromAndCollapsesToItsOwnMeasuredHeight()
         {
             m_prefab.AddComponent<Text>().fontSize = 20;

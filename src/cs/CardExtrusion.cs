@@ -130,6 +130,11 @@ namespace cs
             m_group.userDataInt = 0;
         }
 
+        public void OnDestroy()
+        {
+            OnAddCard = null;
+        }
+
         public void Start()
         {
             int[] allCount = new int[] { 0, 1, 2, 3 };

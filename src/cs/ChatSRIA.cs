@@ -201,8 +201,8 @@ namespace cs
                 vh.expanded = expanded;
                 if (expanded)
                 {
-                    // Expanding a new item clears the previous holder's flag and refreshes the
-                    // previous index if it is visible.
+                    // Expanding a new item clears the previous holder's flag and collapses the
+                    // previous index's holder if it is visible.
                     if(_IndexOfCurrentlyExpandedItem != -1)
                     {
                         var curExpandedModel = _Params.Data[_IndexOfCurrentlyExpandedItem];
@@ -214,6 +214,7 @@ namespace cs
                         ChatMessageViewsHolder curExpandedVH = GetItemViewsHolderIfVisible(_IndexOfCurrentlyExpandedItem);      //获取对应数据项的可见holder
                         if (curExpandedVH != null)
                         {
+                            curExpandedVH.expanded = false;
                             curExpandedVH.UpdateFromModel(curExpandedModel);
                         }
                     }
@@ -253,6 +254,11 @@ namespace cs
 
             int index = fromEnd ? _Params.Data.Count - 1 : 0;
             _Params.Data.RemoveAt(index);
+            // The tracked index follows its item, and is cleared when that item goes.
+            if (index < _IndexOfCurrentlyExpandedItem)
+                _IndexOfCurrentlyExpandedItem--;
+            else if (index == _IndexOfCurrentlyExpandedItem)
+                _IndexOfCurrentlyExpandedItem = -1;
             // The model is removed first, so the adapter's count matches Data when it updates.
             RemoveItems(index, 1, true, false);
         }
@@ -262,6 +268,8 @@ namespace cs
             int index = b_atEnd ? _Params.Data.Count : 0;
             // The model is inserted before InsertItems for the same reason.
             _Params.Data.Insert(index, CreateNewModel(index));
+            if (index <= _IndexOfCurrentlyExpandedItem)
+                _IndexOfCurrentlyExpandedItem++;
             InsertItems(index, 1, true, false);
         }
 

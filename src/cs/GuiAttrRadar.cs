@@ -25,6 +25,7 @@ namespace cs
 		public override void Clear()
 		{
 			base.Clear();
+			RemoverListener();
 		}
 
 		/// <summary>
