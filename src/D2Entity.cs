@@ -98,16 +98,18 @@ public class D2Entity : D2Object
         m_objRoot.name = m_objEntity.name + "Root";
 
         // Without a SkeletonAnimation, the animation, colour-fill and bounds code cannot run, so
-        // the graph is reported as not initialised.
+        // the objects made above are released and the graph is reported as not initialised.
         m_skeletonAnimation = m_objEntity.GetComponent<SkeletonAnimation>();
         if (m_skeletonAnimation == null)
         {
+            Singleton<AssetManager>.Get().DestroyObject(m_assetEntity);
+            GameObject.Destroy(m_objRoot);
             m_bGraphInited = false;
             return;
         }
         m_skeletonAnimation.initialSkinName = skinName;
-        // Runs while m_bTransformDirty is still true from its field initialiser, so the first pose
-        // gets the current position, scale and rotation.
+        // The new root takes the current position, scale and rotation, also after a ClearGraph.
+        m_bTransformDirty = true;
         _UpdateTransform();
         m_bGraphInited = true;
         // The effect list exists only after a successful init. PlayParSpine, CreateBuffSpine and
@@ -136,10 +138,11 @@ public class D2Entity : D2Object
 
         if (m_listSkeleton != null)
         {
-            for (int i = 0; i < m_listSkeleton.Count; i++)
+            for (int i = m_listSkeleton.Count - 1; i >= 0; i--)
             {
                 // Effect and buff skeletons attached to this entity advance on the same clock as
-                // the body, so they stay in step when paused or slowed.
+                // the body, so they stay in step when paused or slowed. The list is walked from
+                // the end, since an effect that finishes here removes itself from it.
                 m_listSkeleton[i].Update((float)a_nElapsed / Utility.floatRate);
             }
         }
@@ -356,6 +359,12 @@ public class D2Entity : D2Object
                             ms_colorFillCurve = assetObj.gameObject.GetComponent<CustomCurve>();
                             int nMaxTimeIdx = ms_colorFillCurve.curve0.length - 1;
                             ms_fMaxColorFillTime = ms_colorFillCurve.curve0[nMaxTimeIdx].time;
+                        }
+                        else
+                        {
+                            // Without the curve there is no flash; the next enable tries again.
+                            m_bColorFillEnable = false;
+                            return;
                         }
                     }
                     m_fCurrColorFillTime = 0;
@@ -717,7 +726,9 @@ public class D2Entity : D2Object
                 {
                     skeletonPar.AnimationName = string.Empty;
                     m_listSkeleton.Remove(skeletonPar);
-                    if (m_dictEffectObjs != null)
+                    GameObject objTracked;
+                    if (m_dictEffectObjs != null && m_dictEffectObjs.TryGetValue(a_strUserData, out objTracked)
+                        && objTracked == asset.gameObject)
                     {
                         m_dictEffectObjs.Remove(a_strUserData);
                     }

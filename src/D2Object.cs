@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using cs;
 
@@ -6,11 +7,17 @@ public class D2Object
 	/* static method */
 	public static D2Object GetObjectRef(Handle handle)
 	{
-		D2ObjectStub stub = ms_handleManager.GetReference(handle);
-		// A handle with no live stub, or an object already flagged by Destroy, yields null.
-		if (stub != null && !stub.obj.isDestroied)
+		// The lock is shared with the finalizer, which releases handles on the finalizer thread.
+		lock (ms_handleManager)
 		{
-			return stub.obj;
+			D2ObjectStub stub = ms_handleManager.GetReference(handle);
+			// A handle with no live stub, an object already collected, or one flagged by Destroy
+			// yields null.
+			D2Object obj;
+			if (stub != null && stub.obj.TryGetTarget(out obj) && !obj.isDestroied)
+			{
+				return obj;
+			}
 		}
 
 		return null;
@@ -21,12 +28,18 @@ public class D2Object
 	public D2Object()
 	{
 		m_handle = new Handle(0);
-		ms_handleManager.Acquire(m_handle).obj = this;
+		lock (ms_handleManager)
+		{
+			ms_handleManager.Acquire(m_handle).obj = new WeakReference<D2Object>(this);
+		}
 	}
 
 	~D2Object()
 	{
-		ms_handleManager.Release(m_handle).obj = null;
+		lock (ms_handleManager)
+		{
+			ms_handleManager.Release(m_handle).obj = null;
+		}
 		m_handle = null;
 	}
 
@@ -63,5 +76,6 @@ public class D2Object
 
 internal class D2ObjectStub
 {
-	public D2Object obj;
+	// Weak, so an object that nobody else holds is collected and its finalizer frees the handle.
+	public WeakReference<D2Object> obj;
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Spine.Unity;
 
@@ -7,17 +8,14 @@ public class D2SEActor : D2Actor
 {
     /// <summary>
     /// Every actor built through this constructor is added here, and SetAllEffectTrans walks this
-    /// list.
+    /// table. It holds the actors weakly, so one that is discarded is collected and finalized.
     /// </summary>
-    static List<D2SEActor> ms_actors = new List<D2SEActor>();
+    static ConditionalWeakTable<D2SEActor, object> ms_actors = new ConditionalWeakTable<D2SEActor, object>();
 
     public D2SEActor( D2Scene a_scene, UInt32 a_guid )
         : base( a_scene, a_guid )
     {
-        if( !ms_actors.Contains( this ) )
-        {
-            ms_actors.Add( this );
-        }
+        ms_actors.AddOrUpdate( this, null );
     }
 
     ~D2SEActor()
@@ -31,9 +29,9 @@ public class D2SEActor : D2Actor
     /// </summary>
     public static void SetAllEffectTrans( string a_key, Vector3 a_pos, Vector3 a_scale, Vector3 a_rot )
     {
-        for( int i = 0; i < ms_actors.Count; ++i )
+        foreach( KeyValuePair<D2SEActor, object> actor in ms_actors )
         {
-            ms_actors[i].SetEffectTrans( a_key, a_pos, a_scale, a_rot );
+            actor.Key.SetEffectTrans( a_key, a_pos, a_scale, a_rot );
         }
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using cs;
 using Spine;
 using Spine.Unity;
@@ -162,6 +163,10 @@ namespace Game.Tests
             }
             Assert.InRange(ticks, 3, 29);
             Assert.Equal(Quaternion.Euler(0f, 0f, 90f).ToString(), Body(actor).transform.localRotation.ToString());
+
+            actor.ClearGraph();
+            actor.InitGraph();
+            Assert.Equal((new Vector3(1f, -2f, 0f), new Vector3(2f, 2f, 1f)), (actor.objRoot.transform.localPosition, actor.objRoot.transform.localScale));
         }
 
         [Fact]
@@ -253,6 +258,17 @@ namespace Game.Tests
             List<GameObject> looping = new List<GameObject>();
             actor.GetAllParGameObjects(looping);
             Assert.Equal(2, looping.Count);
+
+            WeakReference dropped = _DroppedActor();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(dropped.IsAlive);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private WeakReference _DroppedActor()
+        {
+            return new WeakReference(new D2SEActor(m_scene, 3));
         }
 
         [Fact]
@@ -290,6 +306,8 @@ namespace Game.Tests
             D2Actor actor = Hero<D2Actor>(Data("idle", 1f), mat);
             D2Actor other = new D2Actor(m_scene, 2) { prefabPath = HERO };
             other.InitGraph();
+            actor.colorFillEnable = true;
+            Assert.False(actor.colorFillEnable);
             GameObject curve = Prefab("Main/Battle/DamageNumber/ColorFillCurve.prefab", typeof(CustomCurve));
             curve.GetComponent<CustomCurve>().curve0 = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.25f, 1f), new Keyframe(0.5f, 0f));
             actor.colorFillEnable = true;

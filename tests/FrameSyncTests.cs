@@ -60,11 +60,11 @@ namespace Game.Tests
             Runner runner = new Runner();
             runner.SetFrameUpdateCallback(m_lua.GetFunction("OnFrame"), m_lua.GetTable("Param"));
             runner.StartFrame(new FrameData());
-            runner.Receive(m_listRun, 3, 1, 2);
+            runner.Receive(m_listRun, 3, 1, 2, 2);
 
             _Step(runner, 0.02f);
             Assert.Equal(new[] { "f1" }, m_listRun);
-            _Step(runner, 0.02f);
+            Assert.True(System.Threading.Tasks.Task.Run(() => _Step(runner, 0.02f)).Wait(5000));
             Assert.Equal(2, runner.GetCurrentFrame());
             _Step(runner, 0.06f);
             _Step(runner, 1f);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using cs;
 using Xunit;
 
@@ -55,6 +56,7 @@ namespace Game.Tests
             Assert.Equal(first.GetIndex() * 65536 + first.GetMagic(), first.GetHandle());
 
             manager.Release(first);
+            manager.Release(new Handle());
             Assert.Null(manager.GetReference(first));
             Handle second = new Handle();
             Assert.Same(stub, manager.Acquire(second));
@@ -63,17 +65,34 @@ namespace Game.Tests
             Assert.Null(manager.GetReference(first));
             Assert.Same(stub, manager.GetReference(second));
             Assert.Equal(1, manager.GetUsedHandleCount());
+            Assert.NotSame(stub, manager.Acquire(new Handle()));
+        }
+
+        private static Handle _Handle(D2Object a_obj)
+        {
+            return (Handle)typeof(D2Object).GetField("m_handle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(a_obj);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static Handle _DroppedHandle()
+        {
+            return _Handle(new D2Object());
         }
 
         [Fact]
         public void D2ObjectResolvesUntilDestroyed()
         {
             D2Object obj = new D2Object();
-            Handle handle = (Handle)typeof(D2Object).GetField("m_handle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+            Handle handle = _Handle(obj);
             Assert.Same(obj, D2Object.GetObjectRef(handle));
             obj.Destroy();
             Assert.True(obj.isDestroied);
             Assert.Null(D2Object.GetObjectRef(handle));
+
+            Handle dropped = _DroppedHandle();
+            System.GC.Collect();
+            System.GC.WaitForPendingFinalizers();
+            Assert.Null(D2Object.GetObjectRef(dropped));
         }
     }
 
@@ -177,7 +196,7 @@ namespace Game.Tests
             context.Update();
             Assert.True(second.started);
             context.Update();
-            Assert.Equal((1f + 0.5f) / 3f, group.GetProgress());
+            Assert.Equal((1f + 0.5f) / 2f, group.GetProgress());
             Assert.Equal("step", group.GetDesc());
             context.Update();
             Assert.True(group.IsDone());

@@ -74,6 +74,8 @@ Events = {}");
             LuaManager lua = Singleton<LuaManager>.Get();
             lua.DoFile("Base/Scripts/InitGameBase.lua");
             Assert.Equal("util", lua.GetTable("Loaded")["util"]);
+            LuaException missing = Assert.Throws<LuaException>(() => lua.DoFile("Base/Scripts/Nope"));
+            Assert.Equal("load lua file filed, no file Base/Scripts/Nope！", missing.Message);
             Singleton<LuaManager>.Destroy();
 
             Write("Programs/Skill/Init.lua", "Skill = { ok = true }");

@@ -126,9 +126,9 @@ namespace cs
                     // rather than step frames the server has not sent.
                     m_nCurrentFrame++;
                     bool logged = false;
-                    // Expects at most one queued frame per index; the logged flag lets only one be
-                    // taken per step. A step with no queued frame for its index still advances and
-                    // still calls Lua.
+                    // Only the first queued frame for an index runs; another with the same index
+                    // (a resend) is dropped. A step with no queued frame for its index still
+                    // advances and still calls Lua.
                     while (m_frameQueue.Count > 0 && m_frameQueue.Top().frameIdx == m_nCurrentFrame)
                     {
                         //执行逻辑模型
@@ -155,6 +155,10 @@ namespace cs
                             }
                             _ReleaseFrameObj(frame);
                             logged = true;
+                        }
+                        else
+                        {
+                            _ReleaseFrameObj(m_frameQueue.TakeTop());
                         }
                     }
                     //调用lua相关逻辑

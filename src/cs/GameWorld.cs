@@ -83,6 +83,8 @@ namespace cs
             Singleton<EventSystem>.Destroy();
             Singleton<AudioManager>.Destroy();
             Singleton<InputManager>.Destroy();
+            Singleton<TimerManager>.Destroy();
+            Singleton<CameraManager>.Destroy();
             Singleton<AssetManager>.Destroy();
             Singleton<CSWebSocket>.Destroy();
             Singleton<CSHttpServer>.Destroy();

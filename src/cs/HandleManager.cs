@@ -48,9 +48,11 @@ namespace cs
             uint idx = handle.GetIndex();
             int i = (int)idx;
             if ((idx < m_UserDatas.Count)
+            && (handle.GetMagic() != 0)
             && (m_MagicNumbers[i] == handle.GetMagic()))
             {
-                // Magic 0 marks the slot as free. Init never hands out 0.
+                // Magic 0 marks the slot as free. Init never hands out 0, so a handle with magic 0
+                // (a default one) owns no slot and frees none.
                 m_MagicNumbers[i] = 0;
                 m_FreeSlots.Push(idx);
             }

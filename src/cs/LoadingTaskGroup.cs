@@ -16,10 +16,10 @@ namespace cs
         protected List<LoadingTask> m_LoadingTaskQueue = new List<LoadingTask>();
         protected int m_nCurrentTaskID = 0;
         /// <summary>
-        /// Starts at 1, so the divisor is one more than the sum of child weights. Example: two
-        /// children of weight 1, second at 50%, gives (1 + 0.5) / 3 = 0.5.
+        /// The sum of child weights, as in LoadingContext. Example: two children of weight 1,
+        /// second at 50%, gives (1 + 0.5) / 2 = 0.75.
         /// </summary>
-        protected float m_fGuessSize = 1f;
+        protected float m_fGuessSize = 0f;
 
         public LoadingTaskGroup()
         {
@@ -36,7 +36,7 @@ namespace cs
 
                 if (m_LoadingTaskQueue.Count > 0)
                 {
-                    m_LoadingTaskQueue.First().StartTask();
+                    _StartCurrentTask();
                 }
             }
         }
@@ -123,8 +123,7 @@ namespace cs
 
             m_bStarted = false;
             m_bDone = false;
-            // The weight drops to 0 rather than back to 1, so totals from later AddTask calls lack
-            // the extra 1.
+            // The weight goes back to 0, as in a fresh group.
             m_fGuessSize = 0f;
         }
 

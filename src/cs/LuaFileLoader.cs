@@ -29,8 +29,12 @@ namespace cs
 
                 AssetObj obj = Singleton<AssetManager>.Get().CreateObject(fileName, typeof(TextAsset), false, false);
                 TextAsset asset = obj.Obj as TextAsset;
-                // The bytes are taken before the asset object is released.
-                buffer = asset.bytes;
+                // The bytes are taken before the asset object is released. A script that is not
+                // found gives null.
+                if (asset != null)
+                {
+                    buffer = asset.bytes;
+                }
                 Singleton<AssetManager>.Get().DestroyObject(obj);
             }
 
