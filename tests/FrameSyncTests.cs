@@ -66,6 +66,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "f1" }, m_listRun);
             Assert.True(System.Threading.Tasks.Task.Run(() => _Step(runner, 0.02f)).Wait(5000));
             Assert.Equal(2, runner.GetCurrentFrame());
+            runner.Receive(m_listRun, 1);
             _Step(runner, 0.06f);
             _Step(runner, 1f);
             Assert.Equal(new[] { "f1", "f2", "f3" }, m_listRun);
