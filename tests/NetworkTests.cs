@@ -68,17 +68,36 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
         public void TcpClientSendsFramesAndDispatchesReplies()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Server.ReceiveBufferSize = 4096;
             server.Start();
             CSSocket socket = Singleton<CSSocket>.Get();
+            CSNetData.data = new byte[] { 1, 2, 3 };
+            // Before Connect there is no socket: the send is logged, not thrown.
+            socket.SendLuaMessage(258);
             using (TcpClient peer = ConnectTcp(socket, server))
             {
                 NetworkStream stream = peer.GetStream();
-                CSNetData.data = new byte[] { 1, 2, 3 };
+                Socket client = (Socket)typeof(CSSocket).GetField("m_client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(socket);
+                client.SendBufferSize = 4096;
                 socket.SendLuaMessage(258);
                 byte[] sent = new byte[8];
                 stream.ReadTimeout = 2000;
                 stream.ReadExactly(sent, 0, 8);
                 Assert.Equal(new byte[] { 2, 1, 3, 0, 0, 1, 2, 3 }, sent);
+                // Small buffers on both ends: a burst of sends starts while earlier ones are in flight.
+                for (int i = 0; i < 200; i++)
+                {
+                    CSNetData.data = new byte[1000];
+                    BitConverter.TryWriteBytes(CSNetData.data, i);
+                    socket.SendLuaMessage(6);
+                }
+                byte[] burst = new byte[200 * 1005];
+                stream.ReadExactly(burst, 0, burst.Length);
+                for (int i = 0; i < 200; i++)
+                {
+                    Assert.Equal(new byte[] { 6, 0, 232, 3, 0 }, burst.AsSpan(i * 1005, 5).ToArray());
+                    Assert.Equal(i, BitConverter.ToInt32(burst, i * 1005 + 5));
+                }
 
                 byte[] got = null;
                 socket.AddListener(7, d => got = d);
@@ -137,8 +156,10 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
             using (WsServer server = new WsServer())
             {
                 CSWebSocket ws = Singleton<CSWebSocket>.Get();
-                ws.Connect(server.url);
                 FrameSynchronizationDataRsp msg = new FrameSynchronizationDataRsp { Cmd = 9, frameSynProcess = 3 };
+                // Before Connect there is no client: the send is logged, not thrown.
+                ws.Send(msg);
+                ws.Connect(server.url);
                 byte[] bytes = CSPacket.Serialize(msg);
                 ws.Send(msg);
                 string text;
@@ -213,7 +234,8 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
 
         #region CSHttpServer
         /// <summary>
-        /// Answers /a/b with the base64 of Reply, /e/x with 500, and /s/x after three seconds.
+        /// Answers /a/b with the base64 of Reply, /e/x with 500, /s/x after three seconds, and /t/x
+        /// with a page that is not base64.
         /// </summary>
         private sealed class HttpServer : IDisposable
         {
@@ -256,7 +278,7 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                         await Task.Delay(3000);
                     }
                     a_ctx.Response.StatusCode = path == "/e/x" ? 500 : 200;
-                    byte[] answer = Encoding.UTF8.GetBytes(Convert.ToBase64String(Reply));
+                    byte[] answer = Encoding.UTF8.GetBytes(path == "/t/x" ? "<html>" : Convert.ToBase64String(Reply));
                     a_ctx.Response.OutputStream.Write(answer);
                     a_ctx.Response.Close();
                 }
@@ -302,6 +324,8 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
             {
                 CSHttpServer http = Singleton<CSHttpServer>.Get();
                 byte[] got = null;
+                UnityWebRequest garbled = http.Post("t_x", "127.0.0.1", server.port, new byte[] { 1 });
+                http.AddListener(garbled, d => got = d);
                 UnityWebRequest failing = http.Post("e_x", "127.0.0.1", server.port, new byte[] { 1 });
                 http.AddListener(failing, d => got = d);
                 UnityWebRequest failingLua = http.Post("e_x", "127.0.0.1", server.port, new byte[] { 1 });
@@ -311,7 +335,7 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
                 string timedOut = null;
                 UnityWebRequest slowCs = http.Post("s_x", "127.0.0.1", server.port, new byte[] { 1 }, 1);
                 http.AddListener(slowCs, d => got = d, 0, e => timedOut = e);
-                Net.Until(() => failing.isDone && failingLua.isDone && slow.isDone && slowCs.isDone);
+                Net.Until(() => garbled.isDone && failing.isDone && failingLua.isDone && slow.isDone && slowCs.isDone);
                 http.Tick(0.02f);
 
                 Assert.Null(got);

@@ -130,26 +130,36 @@ namespace cs
 							if(listener.OnTimeOut!=null) listener.OnTimeOut.Call ();
 						if(listener.onTimeOut!=null) listener.onTimeOut (listener.req.error);
 						}
+                        listener.req.Dispose();
+                        listener.req = null;
                     }
                     else
                     {
                         if (listener.req.downloadHandler.isDone)
                         {
-                            // The body must be base64 text; FromBase64String throws on anything
-                            // else.
-                            byte[] txt = System.Convert.FromBase64String(listener.req.downloadHandler.text);
+                            // The body must be base64 text; anything else, such as an error page,
+                            // is logged and reaches no success callback.
+                            byte[] txt = null;
+                            try
+                            {
+                                txt = System.Convert.FromBase64String(listener.req.downloadHandler.text);
+                            }
+                            catch (FormatException e)
+                            {
+                                Logger.Error("网络错误----->{0}", e.Message);
+                            }
                             listener.resData = txt;
                             // The request is disposed before the callbacks run, so callbacks must
                             // use resData or the byte array rather than req.
                             listener.req.Dispose();
                             listener.req = null;
 
-                            if (listener.onSuccess != null)
+                            if (listener.onSuccess != null && txt != null)
                             {
                                 listener.onSuccess(txt);
                             }
 
-							if (listener.OnRespondSuccess != null) {
+							if (listener.OnRespondSuccess != null && txt != null) {
 								listener.OnRespondSuccess.Call(listener);
 							}
 						}

@@ -73,14 +73,14 @@ namespace cs
                     m_ipEnd = new IPEndPoint(m_ipAddr, a_port);
                 }
 
+                // The handler is attached once, when m_connectSAEA is made, so repeated connects
+                // without Close raise OnConnectComplete once each.
                 if (m_connectSAEA == null)
                 {
                     this.m_connectSAEA = new SocketAsyncEventArgs();
+                    this.m_connectSAEA.Completed += this.OnConnectComplete;
                 }
                 this.m_connectSAEA.RemoteEndPoint = this.m_ipEnd;
-                // The handler is attached again on every call while m_connectSAEA is reused, so
-                // repeated connects without Close raise OnConnectComplete several times.
-                this.m_connectSAEA.Completed += this.OnConnectComplete;
                 if (!this.m_client.ConnectAsync(this.m_connectSAEA))
                 {
                     this.OnConnectComplete(this.m_client, this.m_connectSAEA);
@@ -101,7 +101,7 @@ namespace cs
         /// <param name="cmd">协议</param>
         public void SendLuaMessage(int cmd)
         {
-            if (m_client.Connected)
+            if (m_client != null && m_client.Connected)
             {
                 // Header layout is 5 bytes: 2 low bytes of cmd, then 3 low bytes of the body
                 // length, in the machine's byte order. For example, cmd 258 and length 10 on a
@@ -109,11 +109,10 @@ namespace cs
                 string s = Convert.ToBase64String(CSNetData.data);
                 try
                 {
-                    if (m_sendSAEA == null)
-                    {
-                        m_sendSAEA = new SocketAsyncEventArgs();
-                        m_sendSAEA.Completed += this.OnSendComplete;
-                    }
+                    // Each send takes its own event args and buffer, as the previous send may still
+                    // be in flight.
+                    m_sendSAEA = new SocketAsyncEventArgs();
+                    m_sendSAEA.Completed += this.OnSendComplete;
                     m_cmdByte = BitConverter.GetBytes(cmd);
                     m_lengthByte = BitConverter.GetBytes(CSNetData.data.Length);
                     m_headByte[0] = m_cmdByte[0];
@@ -123,7 +122,7 @@ namespace cs
                     m_headByte[4] = m_lengthByte[2];
                     // The buffer is fixed at 1024 bytes, so header plus body must fit. A body over
                     // 1019 bytes makes BlockCopy throw, and the throw is logged below.
-                    Array.Clear(m_sendByte, 0, m_sendByte.Length);
+                    m_sendByte = new byte[1024];
                     Buffer.BlockCopy(m_headByte, 0, m_sendByte, 0, m_headByte.Length);
                     Buffer.BlockCopy(CSNetData.data, 0, m_sendByte, m_headByte.Length, CSNetData.data.Length);
 
@@ -210,9 +209,16 @@ namespace cs
             }
             // Only one message is dequeued per Tick, so a burst of N messages takes N frames to
             // drain.
-            if (m_ackqueue.Count > 0)
+            CSNetAck ack = null;
+            lock (m_ackqueue)
             {
-                CSNetAck ack = m_ackqueue.Dequeue();
+                if (m_ackqueue.Count > 0)
+                {
+                    ack = m_ackqueue.Dequeue();
+                }
+            }
+            if (ack != null)
+            {
                 int idx = m_listListener.FindIndex((value) => value.cmd == ack.Cmd);
                 if (idx >= 0)
                 {
@@ -291,14 +297,17 @@ namespace cs
         }
 
         /// <summary>
-        /// Called from the socket receive thread while Tick dequeues on the update thread, and the
-        /// queue is not locked.
+        /// Called from the socket receive thread while Tick dequeues on the update thread, so both
+        /// lock the queue.
         /// </summary>
         public void PushQueue(int cmd, byte[] data)
         {
             CSNetAck ack = new CSNetAck(cmd);
             ack.data = data;
-            m_ackqueue.Enqueue(ack);
+            lock (m_ackqueue)
+            {
+                m_ackqueue.Enqueue(ack);
+            }
         }
         /// <summary>
         /// Runs on a socket thread. On failure, no receive is started and m_isConnect stays false.

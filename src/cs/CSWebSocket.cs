@@ -46,13 +46,14 @@ namespace cs
             get { return m_onDisconnect; }
         }
         /// <summary>
-        /// Connect is blocking in WebSocketSharp. A new client is created on each call without
-        /// closing the old one.
+        /// Connect is blocking in WebSocketSharp. A new client is created on each call, after the
+        /// old one is closed.
         /// </summary>
         public void Connect(string a_addr)
         {
             try
             {
+                Close();
                 m_strAddr = a_addr;
                 m_bDisconnected = false;
                 m_client = new WebSocket(m_strAddr);
@@ -120,8 +121,8 @@ namespace cs
         public void Send<T>(T msg)
         {
             // m_client is null after Close until Connect or Reconnect runs, so sending in that
-            // window throws.
-            if (m_client.IsConnected)
+            // window is logged as no connection.
+            if (m_client != null && m_client.IsConnected)
             {
                 byte[] byData = CSPacket.Serialize(msg);
                 string s = Convert.ToBase64String(byData);
@@ -134,7 +135,7 @@ namespace cs
         [NoToLuaAttribute]
         public void Send(object msg)
         {
-            if (m_client.IsConnected)
+            if (m_client != null && m_client.IsConnected)
             {
                 byte[] byData = CSPacket.Serialize(msg);
                 string s = Convert.ToBase64String(byData);
@@ -147,7 +148,7 @@ namespace cs
         }
         public void SendLuaMessage()
         {
-            if (m_client.IsConnected)
+            if (m_client != null && m_client.IsConnected)
             {
                 string s = Convert.ToBase64String(CSNetData.data);
                 m_client.Send(s);
@@ -212,9 +213,18 @@ namespace cs
         public void Tick(float a_fElapsed)
         {
             // Unlike CSSocket, all queued messages are drained in the same frame.
-            while (m_ackqueue.Count > 0)
+            while (true)
             {
-                CSNetAck ack = m_ackqueue.Dequeue();
+                // The socket thread enqueues, so the queue is read under its lock.
+                CSNetAck ack;
+                lock (m_ackqueue)
+                {
+                    if (m_ackqueue.Count == 0)
+                    {
+                        break;
+                    }
+                    ack = m_ackqueue.Dequeue();
+                }
                 int idx = m_listListener.FindIndex((value) => value.cmd == ack.Cmd);
                 if (idx >= 0)
                 {
@@ -313,7 +323,10 @@ namespace cs
                 CSNetAck ack = new CSNetAck(cmd.cmd);
                 Logger.LogEx("net","收到消息：{0}", cmd.cmd);
                 ack.data = bydata;
-                m_ackqueue.Enqueue(ack);
+                lock (m_ackqueue)
+                {
+                    m_ackqueue.Enqueue(ack);
+                }
             }
         }
         #endregion 事件
