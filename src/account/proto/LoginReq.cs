@@ -21,7 +21,7 @@ namespace account.proto
             }
             set
             {
-                __pbn__Cmd = new int?(value);
+                __pbn__Cmd = value;
             }
         }
 
@@ -92,7 +92,7 @@ namespace account.proto
             set
             {
                 // false is still sent once set; only ResetVisitor omits it.
-                __pbn__Visitor = new bool?(value);
+                __pbn__Visitor = value;
             }
         }
 

@@ -17,7 +17,7 @@ namespace account.proto
             }
             set
             {
-                __pbn__Code = new int?(value);
+                __pbn__Code = value;
             }
         }
 

@@ -15,7 +15,7 @@ namespace account.proto
             }
             set
             {
-                __pbn__Cmd = new int?(value);
+                __pbn__Cmd = value;
             }
         }
 

@@ -30,7 +30,7 @@ namespace account.proto
             }
             set
             {
-                __pbn__Cmd = new int?(value);
+                __pbn__Cmd = value;
             }
         }
 
@@ -177,7 +177,7 @@ namespace account.proto
             set
             {
                 // Setting false still sends the field; only ResetVisitor leaves it out.
-                __pbn__Visitor = new bool?(value);
+                __pbn__Visitor = value;
             }
         }
 

@@ -19,7 +19,7 @@ namespace account.proto
             }
             set
             {
-                __pbn__Code = new int?(value);
+                __pbn__Code = value;
             }
         }
 
