@@ -59,7 +59,7 @@ namespace LuaInterface
 
         public void Push(LuaBaseRef a_ref)
         {
-            ToLua.Push(luaState.L, (object)a_ref);
+            ToLua.Push(luaState.L, a_ref);
         }
 
         public void Push(UnityEngine.Object a_obj)

@@ -107,7 +107,7 @@ namespace LuaInterface
             LuaFunction func;
             if (a_delegate != null && ms_delegateFuncs.TryGetValue(a_delegate, out func))
             {
-                Push(L, (object)func);
+                Push(L, func);
                 return;
             }
             PushObject(L, a_delegate);
@@ -118,7 +118,7 @@ namespace LuaInterface
         /// </summary>
         public static void Push(IntPtr L, UnityEngine.Object a_obj)
         {
-            PushObject(L, a_obj == null ? null : (object)a_obj);
+            PushObject(L, a_obj == null ? null : a_obj);
         }
 
         public static void PushObject(IntPtr L, object a_obj)
@@ -145,7 +145,7 @@ namespace LuaInterface
             }
             else
             {
-                Push(L, (object)a_value);
+                Push(L, a_value);
             }
         }
 
