@@ -119,3 +119,7 @@ namespace UnityEngine
     {
     }
 }
+
+namespace UnityEngine.Rendering
+{
+}

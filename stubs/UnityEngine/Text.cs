@@ -156,10 +156,6 @@ namespace UnityEngine
     }
 }
 
-namespace UnityEngine.Rendering
-{
-}
-
 namespace UnityEngine.UI
 {
     public enum CanvasUpdate
