@@ -51,21 +51,21 @@ namespace Game.Tests
             HandleManager<Slot> manager = new HandleManager<Slot>();
             Handle first = new Handle();
             Assert.True(first.IsNull());
-            Slot stub = manager.Acquire(first);
-            Assert.Same(stub, manager.GetReference(first));
+            Slot slot = manager.Acquire(first);
+            Assert.Same(slot, manager.GetReference(first));
             Assert.Equal(first.GetIndex() * 65536 + first.GetMagic(), first.GetHandle());
 
             manager.Release(first);
             manager.Release(new Handle());
             Assert.Null(manager.GetReference(first));
             Handle second = new Handle();
-            Assert.Same(stub, manager.Acquire(second));
+            Assert.Same(slot, manager.Acquire(second));
             Assert.Equal(first.GetIndex(), second.GetIndex());
             Assert.NotEqual(first, second);
             Assert.Null(manager.GetReference(first));
-            Assert.Same(stub, manager.GetReference(second));
+            Assert.Same(slot, manager.GetReference(second));
             Assert.Equal(1, manager.GetUsedHandleCount());
-            Assert.NotSame(stub, manager.Acquire(new Handle()));
+            Assert.NotSame(slot, manager.Acquire(new Handle()));
         }
 
         private static Handle _Handle(D2Object a_obj)
