@@ -115,8 +115,8 @@ function OnTimeOut() Rec.timeouts = Rec.timeouts + 1 end");
 
         private static int Queued(CSSocket a_socket)
         {
-            FieldInfo queue = typeof(CSSocket).GetField("m_ackqueue", BindingFlags.NonPublic | BindingFlags.Instance);
-            return ((ICollection)queue.GetValue(a_socket)).Count;
+            FieldInfo field = typeof(CSSocket).GetField("m_ackqueue", BindingFlags.NonPublic | BindingFlags.Instance);
+            return ((ICollection)field.GetValue(a_socket)).Count;
         }
 
         [Fact]
