@@ -347,7 +347,7 @@ namespace cs
         {
             // 995 is the Windows socket error code for an aborted operation, which is what happens
             // after Close, so this returns quietly.
-            if ((int)e.SocketError == 995)
+            if (e.SocketError == SocketError.OperationAborted)
             {
                 return;
             }
@@ -404,7 +404,7 @@ namespace cs
                     this.OnReceiveComplete(client, e);
                 }
             }
-            else if ((int)e.SocketError == 10054 && e.BytesTransferred == 0)
+            else if (e.SocketError == SocketError.ConnectionReset && e.BytesTransferred == 0)
             {
                 Logger.LogEx("common", "Client: socket服务器断开连接 ");
             }
