@@ -291,14 +291,14 @@ namespace cs
         /// </summary>
         public override void Tick(float a_fElapsed)
         {
-            if (Input.GetMouseButtonDown(0))
+            if (Input.GetMouseButtonDown((int)EMouseTypeEnum.LeftButton))
             {
                 m_mousePressStatus = true;
                 m_bMoved = false;
                 m_onTouchBegin.Invoke(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             }
 
-            if (Input.GetMouseButtonUp(0))
+            if (Input.GetMouseButtonUp((int)EMouseTypeEnum.LeftButton))
             {
                 // A click is a release with no mouse motion at all since the press. Any nonzero
                 // axis delta cancels it.
