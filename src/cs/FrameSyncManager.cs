@@ -125,14 +125,14 @@ namespace cs
                     // Frames never advance past the highest index received, so the client waits
                     // rather than step frames the server has not sent.
                     m_nCurrentFrame++;
-                    bool logged = false;
+                    bool executed = false;
                     // Only the first queued frame for an index runs; another with the same index,
                     // or a resent one whose index has already run, is dropped. A step with no
                     // queued frame for its index still advances and still calls Lua.
                     while (m_frameQueue.Count > 0 && m_frameQueue.Top().frameIdx <= m_nCurrentFrame)
                     {
                         //执行逻辑模型
-                        if(!logged && m_frameQueue.Top().frameIdx == m_nCurrentFrame)
+                        if(!executed && m_frameQueue.Top().frameIdx == m_nCurrentFrame)
                         {
                             Frame frame = m_frameQueue.TakeTop();
 
@@ -154,7 +154,7 @@ namespace cs
                                 }
                             }
                             _ReleaseFrameObj(frame);
-                            logged = true;
+                            executed = true;
                         }
                         else
                         {
