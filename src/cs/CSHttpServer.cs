@@ -139,27 +139,27 @@ namespace cs
                         {
                             // The body must be base64 text; anything else, such as an error page,
                             // is logged and reaches no success callback.
-                            byte[] txt = null;
+                            byte[] resData = null;
                             try
                             {
-                                txt = System.Convert.FromBase64String(listener.req.downloadHandler.text);
+                                resData = System.Convert.FromBase64String(listener.req.downloadHandler.text);
                             }
                             catch (FormatException e)
                             {
                                 Logger.Error("网络错误----->{0}", e.Message);
                             }
-                            listener.resData = txt;
+                            listener.resData = resData;
                             // The request is disposed before the callbacks run, so callbacks must
                             // use resData or the byte array rather than req.
                             listener.req.Dispose();
                             listener.req = null;
 
-                            if (listener.onSuccess != null && txt != null)
+                            if (listener.onSuccess != null && resData != null)
                             {
-                                listener.onSuccess(txt);
+                                listener.onSuccess(resData);
                             }
 
-							if (listener.OnRespondSuccess != null && txt != null) {
+							if (listener.OnRespondSuccess != null && resData != null) {
 								listener.OnRespondSuccess.Call(listener);
 							}
 						}
