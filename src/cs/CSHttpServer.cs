@@ -89,9 +89,7 @@ namespace cs
             // A null message leaves data null, and ToBase64String throws on null.
             byte[] data = CSPacket.Serialize<T>(msg);
 
-            UnityWebRequest req = _Send(data, a_timeout);
-
-            return req;
+            return _Send(data, a_timeout);
         }
 
         private string m_strBaseUrl;
@@ -106,9 +104,7 @@ namespace cs
             msgName = msgName.Replace("_", "/");
             url = string.Format("http://{2}:{0}/{1}", a_port, msgName, a_addr);
 
-            UnityWebRequest req = _Send(msg, a_timeout);
-
-            return req;
+            return _Send(msg, a_timeout);
         }
         /// <summary>
         /// Finished requests are pooled, stripped of callbacks and removed. The i-- keeps the next
