@@ -144,8 +144,7 @@ namespace cs
                 return string.Empty;
             }
 
-            LoadingTask currentTask = m_LoadingTaskQueue[m_nCurrentTaskID];
-            return currentTask.GetDesc();
+            return m_LoadingTaskQueue[m_nCurrentTaskID].GetDesc();
         }
 
         public virtual void AddTask(LoadingTask a_task)
