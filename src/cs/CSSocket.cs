@@ -424,9 +424,8 @@ namespace cs
                 return;
             }
 
-            byte[] data = e.Buffer;
             // This logs the whole 1024-byte send buffer, including the zero padding.
-            string utf8str = System.Text.Encoding.Default.GetString(data);
+            string utf8str = System.Text.Encoding.Default.GetString(e.Buffer);
             Logger.LogEx("common", "socket成功发送:{0}", utf8str.ToString());
         }
 
