@@ -78,9 +78,9 @@ namespace cs
             return (m_data.m_uHandle == uint.MinValue);
         }
 
-        public static explicit operator UInt32(Handle a_data)
+        public static explicit operator UInt32(Handle a_handle)
         {
-            return a_data.m_data.m_uHandle;
+            return a_handle.m_data.m_uHandle;
         }
 
 
