@@ -347,7 +347,7 @@ namespace cs
         {
             // 995 is the Windows socket error code for an aborted operation, which is what happens
             // after Close, so this returns quietly.
-            if ((int)e.SocketError == 995)
+            if (e.SocketError == SocketError.OperationAborted)
             {
                 return;
             }
@@ -404,7 +404,7 @@ namespace cs
                     this.OnReceiveComplete(client, e);
                 }
             }
-            else if ((int)e.SocketError == 10054 && e.BytesTransferred == 0)
+            else if (e.SocketError == SocketError.ConnectionReset && e.BytesTransferred == 0)
             {
                 Logger.LogEx("common", "Client: socket服务器断开连接 ");
             }
@@ -424,9 +424,8 @@ namespace cs
                 return;
             }
 
-            byte[] data = e.Buffer;
             // This logs the whole 1024-byte send buffer, including the zero padding.
-            string utf8str = System.Text.Encoding.Default.GetString(data);
+            string utf8str = System.Text.Encoding.Default.GetString(e.Buffer);
             Logger.LogEx("common", "socket成功发送:{0}", utf8str.ToString());
         }
 
