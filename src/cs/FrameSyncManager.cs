@@ -146,7 +146,7 @@ namespace cs
                                         // minus the command's sendTime.
                                         Logger.LogEx("frameSync", "执行玩家{3}操作帧放技能：{0} {1} 延迟：{2}",
                                         commandData.param1,commandData.param2,
-                                        (long)(UnityEngine.Time.realtimeSinceStartup*Utility.floatRate) - commandData.sendTime,
+                                        (long)(UnityEngine.Time.realtimeSinceStartup*1000) - commandData.sendTime,
                                         commandData.seat);
                                     }
 
