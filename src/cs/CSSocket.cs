@@ -345,8 +345,7 @@ namespace cs
         /// </summary>
         public void OnReceiveComplete(object sender, SocketAsyncEventArgs e)
         {
-            // 995 is the Windows socket error code for an aborted operation, which is what happens
-            // after Close, so this returns quietly.
+            // An aborted operation is what happens after Close, so this returns quietly.
             if (e.SocketError == SocketError.OperationAborted)
             {
                 return;
