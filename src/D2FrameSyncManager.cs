@@ -64,7 +64,7 @@ public class D2FrameSyncManager : FrameSyncManager
         if (m_bReconnecting == true)
         {
             fight.proto.FrameSynchronizationDataRsp rsp = CSPacket.Deserialize<fight.proto.FrameSynchronizationDataRsp>(a_data);
-            _PhraseServerFramesData(rsp.frameDatas, rsp.frameSynProcess, m_cacheFrameList, ref m_nCacheFrameProgress);
+            _ParseServerFramesData(rsp.frameDatas, rsp.frameSynProcess, m_cacheFrameList, ref m_nCacheFrameProgress);
         }
         else
         {
@@ -72,7 +72,7 @@ public class D2FrameSyncManager : FrameSyncManager
 
             fight.proto.FrameSynchronizationDataRsp rsp = CSPacket.Deserialize<fight.proto.FrameSynchronizationDataRsp>(a_data);
 
-            _PhraseServerFramesData(rsp.frameDatas, rsp.frameSynProcess, receivedFrames, ref m_nFrameProgress);
+            _ParseServerFramesData(rsp.frameDatas, rsp.frameSynProcess, receivedFrames, ref m_nFrameProgress);
             _ReceiveFrames(receivedFrames);
 
             // The pooled list is only borrowed. _ReceiveFrames has to finish with it before it is
@@ -104,7 +104,7 @@ public class D2FrameSyncManager : FrameSyncManager
     /// <summary>
     /// 服务器端的帧数据转成客户端帧数据.
     /// </summary>
-    private void _PhraseServerFramesData(List<fight.proto.FrameData> a_serverFrames,
+    private void _ParseServerFramesData(List<fight.proto.FrameData> a_serverFrames,
         int a_nServerProgress, List<Frame> a_resultFrames, ref int a_nResultProgress)
     {
         for (int i = 0; i < a_serverFrames.Count; i++)
@@ -196,7 +196,7 @@ public class D2FrameSyncManager : FrameSyncManager
         }
 
         List<Frame> receivedFrames = ListPool<Frame>.Get();
-        _PhraseServerFramesData(rspParam.frameDatas, rspParam.frameSynProcess, receivedFrames, ref m_nFrameProgress);
+        _ParseServerFramesData(rspParam.frameDatas, rspParam.frameSynProcess, receivedFrames, ref m_nFrameProgress);
 
         // Frames that are both cached and resent are kept once, using the server's copy.
         // Cached-only frames are added after the resent ones.
