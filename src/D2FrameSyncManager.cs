@@ -203,9 +203,9 @@ public class D2FrameSyncManager : FrameSyncManager
         for (int i = 0; i < m_cacheFrameList.Count; i++)
         {
             Frame cachedFrame = m_cacheFrameList[i];
-            int nLostFrameIndex = receivedFrames.FindIndex((Frame temp) =>
+            int nLostFrameIndex = receivedFrames.FindIndex((Frame receivedFrame) =>
             {
-                return temp.frameIdx == cachedFrame.frameIdx;
+                return receivedFrame.frameIdx == cachedFrame.frameIdx;
             });
 
             if (nLostFrameIndex < 0 || nLostFrameIndex >= receivedFrames.Count)
