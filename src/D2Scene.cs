@@ -207,14 +207,14 @@ public struct Vector3Int
     public Vector3Int GetSign()
     {
         int nPositive = Utility.intRate;
-        int nNegtive = -Utility.intRate;
+        int nNegative = -Utility.intRate;
 
-        Vector3Int piont = new Vector3Int();
-        piont.x = x > 0 ? nPositive : x == 0 ? 0 : nNegtive;
-        piont.y = y > 0 ? nPositive : y == 0 ? 0 : nNegtive;
-        piont.z = z > 0 ? nPositive : z == 0 ? 0 : nNegtive;
+        Vector3Int sign = new Vector3Int();
+        sign.x = x > 0 ? nPositive : x == 0 ? 0 : nNegative;
+        sign.y = y > 0 ? nPositive : y == 0 ? 0 : nNegative;
+        sign.z = z > 0 ? nPositive : z == 0 ? 0 : nNegative;
 
-        return piont;
+        return sign;
     }
 
     public Vector3 ToVector3()
