@@ -532,7 +532,7 @@ public class D2Entity : D2Object
 
                 var state = m_skeletonAnimation.AnimationState;
 
-                AnimationState.TrackEntryDelegate trackStart = delegate (TrackEntry trackEntry)
+                AnimationState.TrackEntryDelegate trackComplete = delegate (TrackEntry trackEntry)
                 {
                     if (a_call != null)
                     {
@@ -544,7 +544,7 @@ public class D2Entity : D2Object
                 {
                     // Complete is assigned, not added. Each call replaces the previous callback,
                     // and a looping play removes it so an older one-shot callback can't fire.
-                    state.Complete = trackStart;
+                    state.Complete = trackComplete;
                 }
                 else
                 {
@@ -721,7 +721,7 @@ public class D2Entity : D2Object
 
                 var state = skeletonPar.AnimationState;
 
-                AnimationState.TrackEntryDelegate trackStart =
+                AnimationState.TrackEntryDelegate releaseEffect =
                 delegate (TrackEntry trackEntry)
                 {
                     skeletonPar.AnimationName = string.Empty;
@@ -738,10 +738,10 @@ public class D2Entity : D2Object
                 };
                 // The same cleanup is hooked to interrupt, end and dispose, and to complete only
                 // for a one-pass effect, since a looping track completes at every pass end.
-                state.Interrupt = trackStart;
-                state.End = trackStart;
-                state.Complete = bLoop ? null : trackStart;
-                state.Dispose = trackStart;
+                state.Interrupt = releaseEffect;
+                state.End = releaseEffect;
+                state.Complete = bLoop ? null : releaseEffect;
+                state.Dispose = releaseEffect;
                 
                 // The skeleton is added to m_listSkeleton so that UpdateGraph advances it, since
                 // nothing else drives it.
@@ -882,7 +882,7 @@ public class D2Entity : D2Object
 
             var state = skeletonPar.AnimationState;
 
-            AnimationState.TrackEntryDelegate trackStart = delegate (TrackEntry trackEntry)
+            AnimationState.TrackEntryDelegate trackComplete = delegate (TrackEntry trackEntry)
             {
                 if (a_call != null)
                 {
@@ -892,7 +892,7 @@ public class D2Entity : D2Object
 
             // With a looping buff, Spine raises Complete at the end of every pass, so the callback
             // can fire more than once.
-            state.Complete = trackStart;
+            state.Complete = trackComplete;
         }
     }
 
