@@ -412,20 +412,20 @@ public class D2Entity : D2Object
         }
     }
 
-    public Vector3Int GetBonePos(string str_nameBone)
+    public Vector3Int GetBonePos(string a_strBoneName)
     {
         Vector3Int pos = new Vector3Int(0, 0, 0);
-        Bone tempBone = m_skeletonAnimation.Skeleton.FindBone(str_nameBone);
-        if (tempBone != null)
+        Bone bone = m_skeletonAnimation.Skeleton.FindBone(a_strBoneName);
+        if (bone != null)
         {
             // Bone local x and y are multiplied by 100 into integer units. For example, x = 0.35
             // gives 35.
-            return Vector3Int.FromVector3(new Vector3(tempBone.x * 100.0f, tempBone.y * 100.0f));
+            return Vector3Int.FromVector3(new Vector3(bone.x * 100.0f, bone.y * 100.0f));
         }
         else
         {
             // A bone that is not found is logged and reported as (0,0,0).
-            Logger.Error("动画不存在{0}的槽位", str_nameBone);
+            Logger.Error("动画不存在{0}的槽位", a_strBoneName);
         }
         return pos;
     }
