@@ -432,7 +432,7 @@ public class D2Entity : D2Object
 
     public Vector3Int GetBounds()
     {
-        Vector3Int pos = new Vector3Int(0, 0, 0);
+        Vector3Int size = new Vector3Int(0, 0, 0);
         // Update(0) applies the current animation pose without advancing time, so the bounds
         // reflect the pose shown now.
         m_skeletonAnimation.Update(0);
@@ -440,14 +440,14 @@ public class D2Entity : D2Object
         float y = 0.0f;
         float w = 0.0f;
         float h = 0.0f;
-        float[] temp = null;
-        m_skeletonAnimation.Skeleton.GetBounds(out x, out y, out w, out h, ref temp);
+        float[] vertexBuffer = null;
+        m_skeletonAnimation.Skeleton.GetBounds(out x, out y, out w, out h, ref vertexBuffer);
         // Only width and height are returned, scaled by 10000 and truncated. For example, w =
         // 1.23456 gives 12345. The x and y offsets are discarded.
-        pos.x = (int)(w * 10000.0f);
-        pos.y = (int)(h * 10000.0f);
-        pos.z = 0;
-        return pos;
+        size.x = (int)(w * 10000.0f);
+        size.y = (int)(h * 10000.0f);
+        size.z = 0;
+        return size;
     }
 
     protected void _UpdateTransform()
