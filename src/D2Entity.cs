@@ -133,7 +133,7 @@ public class D2Entity : D2Object
         {
             // Skeletons are driven by hand with the integer elapsed time divided by
             // Utility.floatRate. Nothing else advances them here.
-            m_skeletonAnimation.Update((float)a_nElapsed / Utility.floatRate);
+            m_skeletonAnimation.Update(a_nElapsed / Utility.floatRate);
         }
 
         if (m_listSkeleton != null)
@@ -143,7 +143,7 @@ public class D2Entity : D2Object
                 // Effect and buff skeletons attached to this entity advance on the same clock as
                 // the body, so they stay in step when paused or slowed. The list is walked from
                 // the end, since an effect that finishes here removes itself from it.
-                m_listSkeleton[i].Update((float)a_nElapsed / Utility.floatRate);
+                m_listSkeleton[i].Update(a_nElapsed / Utility.floatRate);
             }
         }
 
@@ -159,7 +159,7 @@ public class D2Entity : D2Object
                 }
                 else
                 {
-                    m_fCurrColorFillTime += (float)a_nElapsed / Utility.floatRate;
+                    m_fCurrColorFillTime += a_nElapsed / Utility.floatRate;
                     float fCurve = 0;
                     // The time is clamped to the last key, so the final tick lands exactly on the
                     // curve's end value and never goes past it.
@@ -457,7 +457,7 @@ public class D2Entity : D2Object
             // SmoothDamp keeps its speed in m_vec3RotVelocity between ticks, so the turn eases in
             // and out across frames.
             Vector3 tempRot = Vector3.SmoothDamp(m_vec3Rot.ToVector3(), m_vec3TargetRot.ToVector3(),
-                ref m_vec3RotVelocity, (float)smoothRotTime / Utility.floatRate);
+                ref m_vec3RotVelocity, smoothRotTime / Utility.floatRate);
             // The rotation snaps to the target once the squared distance is at most 4, which is
             // within 2 degrees in total. This ends the damping tail.
             if ((tempRot - m_vec3TargetRot.ToVector3()).sqrMagnitude <= 4.0f)

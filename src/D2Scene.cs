@@ -128,7 +128,7 @@ public class D2Scene
 	public void UpdateScene(int a_timeElapsed)
 	{
         // a_timeElapsed is fixed-point, e.g. with a floatRate of 1000, 16 becomes 0.016.
-        float dt = (float)a_timeElapsed / Utility.floatRate;
+        float dt = a_timeElapsed / Utility.floatRate;
 
         if (m_cameraController != null)
         {
