@@ -25,26 +25,26 @@ public class D2SkillLuaLoader : LuaInterface.LuaFileUtils
                 fileName += ".lua";
             }
 
-            string str;
+            string fullPath;
             if( fileName.StartsWith( "Assets/" ) )
             {
                 int index = fileName.IndexOf( '/' );
                 // "Assets/Programs/x.lua" drops the text before the first '/' and becomes dataPath
                 // + "/Programs/x.lua".
-                str = string.Format( "{0}/{1}", Application.dataPath, fileName.Substring( index + 1 ) );
+                fullPath = string.Format( "{0}/{1}", Application.dataPath, fileName.Substring( index + 1 ) );
             }
             else
             {
-                str = Utility.MediaPathToFullPath( fileName );
+                fullPath = Utility.MediaPathToFullPath( fileName );
             }
 
-            if( File.Exists( str ) )
+            if( File.Exists( fullPath ) )
             {
-                data = File.ReadAllBytes( str );
+                data = File.ReadAllBytes( fullPath );
             }
             else
             {
-                cs.Logger.Error( "lua文件 {0} 不存在！", str );
+                cs.Logger.Error( "lua文件 {0} 不存在！", fullPath );
             }
         }
 
