@@ -8,7 +8,7 @@ using Object = UnityEngine.Object;
 //..................................................
 //✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰
 public static class STMFontUpdateTracker {
-    private static System.Action<Font> m_callbcak = null;
+    private static System.Action<Font> m_callback = null;
     /// <summary>
     /// Maps each font to the texts using it. A font key exists only while its set is non-empty.
     /// </summary>
@@ -39,10 +39,10 @@ public static class STMFontUpdateTracker {
                 // Font.textureRebuilt. Later fonts reuse that subscription.
                 if (m_Tracked.Count == 0) // Add event handling
                 {
-                    if (m_callbcak == null)
-                        m_callbcak = RebuildForFont;
+                    if (m_callback == null)
+                        m_callback = RebuildForFont;
 
-                    Font.textureRebuilt += m_callbcak;
+                    Font.textureRebuilt += m_callback;
                 }
                 exists = new HashSet<IFontUpdateHandler>();
                 m_Tracked.Add(cur, exists);
@@ -68,9 +68,9 @@ public static class STMFontUpdateTracker {
                     m_Tracked.Remove(cur);
                     if (m_Tracked.Count == 0) //if there are no more fonts we're tracking, no need to keep end event registered
                     {
-                        if (m_callbcak != null) {
-                            Font.textureRebuilt -= m_callbcak;
-                            m_callbcak = null;
+                        if (m_callback != null) {
+                            Font.textureRebuilt -= m_callback;
+                            m_callback = null;
                         }
                     }
                 }
