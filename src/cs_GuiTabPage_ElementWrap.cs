@@ -65,11 +65,11 @@ public class cs_GuiTabPage_ElementWrap
 			}
 			if (num == 4)
 			{
-				cs.GuiTabPage.Element element2 = (cs.GuiTabPage.Element)ToLua.CheckObject<cs.GuiTabPage.Element>(L, 1);
-				bool isSelect2 = LuaDLL.luaL_checkboolean(L, 2);
+				cs.GuiTabPage.Element element = (cs.GuiTabPage.Element)ToLua.CheckObject<cs.GuiTabPage.Element>(L, 1);
+				bool isSelect = LuaDLL.luaL_checkboolean(L, 2);
 				int insIndex = (int)LuaDLL.luaL_checknumber(L, 3);
-				int logicIndex2 = (int)LuaDLL.luaL_checknumber(L, 4);
-				element2.Initialize(isSelect2, insIndex, logicIndex2);
+				int logicIndex = (int)LuaDLL.luaL_checknumber(L, 4);
+				element.Initialize(isSelect, insIndex, logicIndex);
 				return 0;
 			}
 			return LuaDLL.luaL_throw(L, "invalid arguments to method: cs.GuiTabPage.Element.Initialize");
