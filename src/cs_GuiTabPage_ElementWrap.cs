@@ -126,10 +126,10 @@ public class cs_GuiTabPage_ElementWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			cs.GuiTabPage.Element element = (cs.GuiTabPage.Element)obj;
-			cs.GuiObject obj2 = element.Obj;
+			cs.GuiObject guiObject = element.Obj;
 			// The cast selects the UnityEngine.Object overload of Push, so the GuiObject is pushed
 			// as a Unity object.
-			ToLua.Push(L, (UnityEngine.Object)obj2);
+			ToLua.Push(L, (UnityEngine.Object)guiObject);
 			return 1;
 		}
 		catch (Exception e)
