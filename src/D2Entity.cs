@@ -133,7 +133,7 @@ public class D2Entity : D2Object
         {
             // Skeletons are driven by hand with the integer elapsed time divided by
             // Utility.floatRate. Nothing else advances them here.
-            m_skeletonAnimation.Update((float)a_nElapsed / Utility.floatRate);
+            m_skeletonAnimation.Update(a_nElapsed / Utility.floatRate);
         }
 
         if (m_listSkeleton != null)
@@ -143,7 +143,7 @@ public class D2Entity : D2Object
                 // Effect and buff skeletons attached to this entity advance on the same clock as
                 // the body, so they stay in step when paused or slowed. The list is walked from
                 // the end, since an effect that finishes here removes itself from it.
-                m_listSkeleton[i].Update((float)a_nElapsed / Utility.floatRate);
+                m_listSkeleton[i].Update(a_nElapsed / Utility.floatRate);
             }
         }
 
@@ -159,7 +159,7 @@ public class D2Entity : D2Object
                 }
                 else
                 {
-                    m_fCurrColorFillTime += (float)a_nElapsed / Utility.floatRate;
+                    m_fCurrColorFillTime += a_nElapsed / Utility.floatRate;
                     float fCurve = 0;
                     // The time is clamped to the last key, so the final tick lands exactly on the
                     // curve's end value and never goes past it.
@@ -412,27 +412,27 @@ public class D2Entity : D2Object
         }
     }
 
-    public Vector3Int GetBonePos(string str_nameBone)
+    public Vector3Int GetBonePos(string a_strBoneName)
     {
         Vector3Int pos = new Vector3Int(0, 0, 0);
-        Bone tempBone = m_skeletonAnimation.Skeleton.FindBone(str_nameBone);
-        if (tempBone != null)
+        Bone bone = m_skeletonAnimation.Skeleton.FindBone(a_strBoneName);
+        if (bone != null)
         {
             // Bone local x and y are multiplied by 100 into integer units. For example, x = 0.35
             // gives 35.
-            return Vector3Int.FromVector3(new Vector3(tempBone.x * 100.0f, tempBone.y * 100.0f));
+            return Vector3Int.FromVector3(new Vector3(bone.x * 100.0f, bone.y * 100.0f));
         }
         else
         {
             // A bone that is not found is logged and reported as (0,0,0).
-            Logger.Error("动画不存在{0}的槽位", str_nameBone);
+            Logger.Error("动画不存在{0}的槽位", a_strBoneName);
         }
         return pos;
     }
 
     public Vector3Int GetBounds()
     {
-        Vector3Int pos = new Vector3Int(0, 0, 0);
+        Vector3Int size = new Vector3Int(0, 0, 0);
         // Update(0) applies the current animation pose without advancing time, so the bounds
         // reflect the pose shown now.
         m_skeletonAnimation.Update(0);
@@ -440,14 +440,14 @@ public class D2Entity : D2Object
         float y = 0.0f;
         float w = 0.0f;
         float h = 0.0f;
-        float[] temp = null;
-        m_skeletonAnimation.Skeleton.GetBounds(out x, out y, out w, out h, ref temp);
+        float[] vertexBuffer = null;
+        m_skeletonAnimation.Skeleton.GetBounds(out x, out y, out w, out h, ref vertexBuffer);
         // Only width and height are returned, scaled by 10000 and truncated. For example, w =
         // 1.23456 gives 12345. The x and y offsets are discarded.
-        pos.x = (int)(w * 10000.0f);
-        pos.y = (int)(h * 10000.0f);
-        pos.z = 0;
-        return pos;
+        size.x = (int)(w * 10000.0f);
+        size.y = (int)(h * 10000.0f);
+        size.z = 0;
+        return size;
     }
 
     protected void _UpdateTransform()
@@ -457,7 +457,7 @@ public class D2Entity : D2Object
             // SmoothDamp keeps its speed in m_vec3RotVelocity between ticks, so the turn eases in
             // and out across frames.
             Vector3 tempRot = Vector3.SmoothDamp(m_vec3Rot.ToVector3(), m_vec3TargetRot.ToVector3(),
-                ref m_vec3RotVelocity, (float)smoothRotTime / Utility.floatRate);
+                ref m_vec3RotVelocity, smoothRotTime / Utility.floatRate);
             // The rotation snaps to the target once the squared distance is at most 4, which is
             // within 2 degrees in total. This ends the damping tail.
             if ((tempRot - m_vec3TargetRot.ToVector3()).sqrMagnitude <= 4.0f)
@@ -532,7 +532,7 @@ public class D2Entity : D2Object
 
                 var state = m_skeletonAnimation.AnimationState;
 
-                AnimationState.TrackEntryDelegate trackStart = delegate (TrackEntry trackEntry)
+                AnimationState.TrackEntryDelegate trackComplete = delegate (TrackEntry trackEntry)
                 {
                     if (a_call != null)
                     {
@@ -544,7 +544,7 @@ public class D2Entity : D2Object
                 {
                     // Complete is assigned, not added. Each call replaces the previous callback,
                     // and a looping play removes it so an older one-shot callback can't fire.
-                    state.Complete = trackStart;
+                    state.Complete = trackComplete;
                 }
                 else
                 {
@@ -721,7 +721,7 @@ public class D2Entity : D2Object
 
                 var state = skeletonPar.AnimationState;
 
-                AnimationState.TrackEntryDelegate trackStart =
+                AnimationState.TrackEntryDelegate releaseEffect =
                 delegate (TrackEntry trackEntry)
                 {
                     skeletonPar.AnimationName = string.Empty;
@@ -738,10 +738,10 @@ public class D2Entity : D2Object
                 };
                 // The same cleanup is hooked to interrupt, end and dispose, and to complete only
                 // for a one-pass effect, since a looping track completes at every pass end.
-                state.Interrupt = trackStart;
-                state.End = trackStart;
-                state.Complete = bLoop ? null : trackStart;
-                state.Dispose = trackStart;
+                state.Interrupt = releaseEffect;
+                state.End = releaseEffect;
+                state.Complete = bLoop ? null : releaseEffect;
+                state.Dispose = releaseEffect;
                 
                 // The skeleton is added to m_listSkeleton so that UpdateGraph advances it, since
                 // nothing else drives it.
@@ -882,7 +882,7 @@ public class D2Entity : D2Object
 
             var state = skeletonPar.AnimationState;
 
-            AnimationState.TrackEntryDelegate trackStart = delegate (TrackEntry trackEntry)
+            AnimationState.TrackEntryDelegate trackComplete = delegate (TrackEntry trackEntry)
             {
                 if (a_call != null)
                 {
@@ -892,7 +892,7 @@ public class D2Entity : D2Object
 
             // With a looping buff, Spine raises Complete at the end of every pass, so the callback
             // can fire more than once.
-            state.Complete = trackStart;
+            state.Complete = trackComplete;
         }
     }
 

@@ -65,11 +65,11 @@ public class cs_GuiTabPage_ElementWrap
 			}
 			if (num == 4)
 			{
-				cs.GuiTabPage.Element element2 = (cs.GuiTabPage.Element)ToLua.CheckObject<cs.GuiTabPage.Element>(L, 1);
-				bool isSelect2 = LuaDLL.luaL_checkboolean(L, 2);
+				cs.GuiTabPage.Element element = (cs.GuiTabPage.Element)ToLua.CheckObject<cs.GuiTabPage.Element>(L, 1);
+				bool isSelect = LuaDLL.luaL_checkboolean(L, 2);
 				int insIndex = (int)LuaDLL.luaL_checknumber(L, 3);
-				int logicIndex2 = (int)LuaDLL.luaL_checknumber(L, 4);
-				element2.Initialize(isSelect2, insIndex, logicIndex2);
+				int logicIndex = (int)LuaDLL.luaL_checknumber(L, 4);
+				element.Initialize(isSelect, insIndex, logicIndex);
 				return 0;
 			}
 			return LuaDLL.luaL_throw(L, "invalid arguments to method: cs.GuiTabPage.Element.Initialize");
@@ -126,10 +126,10 @@ public class cs_GuiTabPage_ElementWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			cs.GuiTabPage.Element element = (cs.GuiTabPage.Element)obj;
-			cs.GuiObject obj2 = element.Obj;
+			cs.GuiObject guiObject = element.Obj;
 			// The cast selects the UnityEngine.Object overload of Push, so the GuiObject is pushed
 			// as a Unity object.
-			ToLua.Push(L, (UnityEngine.Object)obj2);
+			ToLua.Push(L, (UnityEngine.Object)guiObject);
 			return 1;
 		}
 		catch (Exception e)
