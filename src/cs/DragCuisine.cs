@@ -66,7 +66,7 @@ namespace cs
 					else
 					{
 						GuiObject owner = Utility.FindGuiObjectOwner( transform, EGuiObjectType.UI );
-						m_image = GameObject.Instantiate( gameObject ) as GameObject;
+						m_image = GameObject.Instantiate( gameObject );
 						m_image.transform.SetParent( owner.transform, false );
 						m_image.SetActive( true );
 						IsCreate = true;

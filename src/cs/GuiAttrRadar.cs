@@ -15,7 +15,7 @@ namespace cs
 		{
 			if( base.Initialize( a_object ) )
 			{
-				m_polygonImage = GetComponent<PolygonImage>() as PolygonImage;
+				m_polygonImage = GetComponent<PolygonImage>();
 				m_polygonImage.Initialize();
 				return true;
 			}

@@ -33,7 +33,7 @@ namespace cs
 
 			if( m_canvasScaler == null )
 			{
-				m_canvasScaler = GetComponent<CanvasScaler>() as CanvasScaler;
+				m_canvasScaler = GetComponent<CanvasScaler>();
 			}
 			m_canvasScaler.referenceResolution = new Vector2( designWidth, designHeight );
 			if( DefaultRA > ScreenRA )

@@ -87,9 +87,9 @@ namespace cs
 		{
 			if( base.Initialize( a_object ) )
 			{
-				m_text = GetComponent<Text>() as Text;
+				m_text = GetComponent<Text>();
 				// The fitter is optional. Without one, AjustSize has no effect.
-				m_sizeFitter = GetComponent<ContentSizeFitter>() as ContentSizeFitter;
+				m_sizeFitter = GetComponent<ContentSizeFitter>();
 				return true;
 			}
 			return false;
