@@ -25,18 +25,18 @@ namespace cs
 
 		void _Setup()
 		{
-			// ScreenRA holds the design ratio and DefaultRA the actual screen ratio. With a
+			// designRatio is the design's width over height, screenRatio the screen's. With a
 			// 1366x768 design (about 1.78), a 2340x1080 screen (about 2.17) matches height, and a
 			// 4:3 screen (1.33) matches width.
-			float ScreenRA = designWidth * 1.0f / designHeight;
-			float DefaultRA = Screen.width * 1.0f / Screen.height;
+			float designRatio = designWidth * 1.0f / designHeight;
+			float screenRatio = Screen.width * 1.0f / Screen.height;
 
 			if( m_canvasScaler == null )
 			{
 				m_canvasScaler = GetComponent<CanvasScaler>();
 			}
 			m_canvasScaler.referenceResolution = new Vector2( designWidth, designHeight );
-			if( DefaultRA > ScreenRA )
+			if( screenRatio > designRatio )
 			{
 				m_canvasScaler.matchWidthOrHeight = 1;
 			}
