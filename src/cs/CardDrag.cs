@@ -245,10 +245,10 @@ namespace cs
         private bool m_isMove;
         private bool m_isBegin;
         /// <summary>
-        /// Screen clamp base: the left clamp is -40, the right one -CONST + 1 = 41, the top one
-        /// -CONST + 25 = 65.
+        /// Screen clamp base: the left clamp is -40, the right one -m_nClampBase + 1 = 41, the top
+        /// one -m_nClampBase + 25 = 65.
         /// </summary>
-        private int CONST = -40;
+        private int m_nClampBase = -40;
         private Vector3 m_distance = Vector3.zero;
         private PointerEventData m_pointerEventData; // 射线
         List<RaycastResult> m_listRaycastResult;	// 存储射线结果的容器
@@ -727,17 +727,17 @@ namespace cs
             float x = root.position.x;
             if (!(point1.x > 0 && point1.x < 1 && point1.y > 0 && point1.y < 1))
             {
-                x = CONST;
+                x = m_nClampBase;
             }
 
             if (!(point2.x > 0 && point2.x < 1 && point2.y > 0 && point2.y < 1))
             {
-                x = -CONST + 1;
+                x = -m_nClampBase + 1;
             }
 
             if (!(point3.x > 0 && point3.x < 1 && point3.y > 0 && point3.y < 1))
             {
-                y = -CONST + 25;
+                y = -m_nClampBase + 25;
             }
             root.position = new Vector3(x, y, 0f);
         }
