@@ -256,7 +256,7 @@ namespace cs
         /// Per-second acceleration used for the slide after release; ChangeCardToUp replaces its y
         /// part with -2 times |speed|.
         /// </summary>
-        private Vector3 constA = new Vector3(-10.0f, -10f, 0f);
+        private Vector3 m_vec3Acceleration = new Vector3(-10.0f, -10f, 0f);
         private Vector3 currSpeed = Vector3.zero;
 
         private Vector2 m_beinDragPos = Vector2.zero; // 每次开始拖拽的时候的位置, 把手指刚点下的时候的坐标记录下来
@@ -395,7 +395,7 @@ namespace cs
                     m_cardStatus = ECardStatus.CHANGE;
                     currSpeed.y = Mathf.Max(currSpeed.y, -5f);
                     // This deceleration stops a card sliding at speed v after v/(2·|v|) = 0.5 s.
-                    constA.y = -2f * Mathf.Abs(currSpeed.y);
+                    m_vec3Acceleration.y = -2f * Mathf.Abs(currSpeed.y);
                 }
             }
             else
@@ -405,7 +405,7 @@ namespace cs
                 {
                     m_cardStatus = ECardStatus.CHANGE;
                     currSpeed.y = Mathf.Max(currSpeed.y, -5f);
-                    constA.y = -2f * Mathf.Abs(currSpeed.y);
+                    m_vec3Acceleration.y = -2f * Mathf.Abs(currSpeed.y);
                 }
 
                 if (m_beinDragPos.y < m_endDragPos.y && z > 0.5 && p > 15000)
@@ -414,7 +414,7 @@ namespace cs
                     // An upward play slides at between 200 and 450 units per second.
                     currSpeed.y = Mathf.Max(currSpeed.y, 200f);
                     currSpeed.y = Mathf.Min(currSpeed.y, 450f);
-                    constA.y = -2f * Mathf.Abs(currSpeed.y);
+                    m_vec3Acceleration.y = -2f * Mathf.Abs(currSpeed.y);
                 }
             }
         }
@@ -632,7 +632,7 @@ namespace cs
                 else
                 {
                     // Per frame distance is v·dt + a·dt²; only the vertical part is kept.
-                    m_distance = currSpeed * Time.deltaTime + constA * Time.deltaTime * Time.deltaTime;
+                    m_distance = currSpeed * Time.deltaTime + m_vec3Acceleration * Time.deltaTime * Time.deltaTime;
                     m_distance.x = 0f;
                     float u = Mathf.Abs(m_distance.y);
                     float x = root.position.y;
@@ -641,7 +641,7 @@ namespace cs
                     // swap, or when a swap falls below y = -500; the callback then fires once.
                     if (u > 5f && m_cardStatus == ECardStatus.RELEASE || u > 80f && m_cardStatus == ECardStatus.CHANGE && x >= -500f)
                     {
-                        currSpeed += constA * Time.deltaTime;
+                        currSpeed += m_vec3Acceleration * Time.deltaTime;
                         root.position = root.position + m_distance;
                         if (m_cardStatus == ECardStatus.RELEASE)
                         {
