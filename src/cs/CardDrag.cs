@@ -261,7 +261,7 @@ namespace cs
 
         private Vector2 m_beinDragPos = Vector2.zero; // 每次开始拖拽的时候的位置, 把手指刚点下的时候的坐标记录下来
         private Vector2 m_endDragPos = Vector2.zero; // 记录每次拖拽结束的时候的坐标, 手指从屏幕上抬起的时候的坐标
-        private Vector3 m_startPos;
+        private Vector3 m_dragOffset;
 
         private Vector3 m_leftPos;
         private Vector3 m_rightPos;
@@ -539,9 +539,9 @@ namespace cs
             {
                 // Positive y means the finger went down from where it pressed (screen y grows
                 // upwards); the first move decides whether this is a swap or a lift.
-                m_startPos = m_beinDragPos - a_touchPos;
+                m_dragOffset = m_beinDragPos - a_touchPos;
 
-                if (m_startPos.y > 0 && !m_isMove)
+                if (m_dragOffset.y > 0 && !m_isMove)
                 {
                     m_isMove = true;
                     if (OnDragDown != null)
@@ -552,7 +552,7 @@ namespace cs
                     // Update does not follow the pointer.
                     ChangeCardToDown(true);
                 }
-                else if (m_startPos.y < 0 && !m_isMove)
+                else if (m_dragOffset.y < 0 && !m_isMove)
                 {
                     m_isMove = true;
                     if (OnDragUp != null)
