@@ -382,15 +382,15 @@ namespace cs
             // and the squared distance is over 15000 (about 122 px).
             float x = Mathf.Abs(m_beinDragPos.x - m_endDragPos.x);
             float y = Mathf.Abs(m_beinDragPos.y - m_endDragPos.y);
-            float z = Mathf.Atan2(y, x);
-            float p = x * x + y * y;
+            float angle = Mathf.Atan2(y, x);
+            float sqrDistance = x * x + y * y;
             // An INVALID card can only turn into a swap; an ordinary drag ends as a bounce, a swap
             // or a play.
             if (m_cardStatus == ECardStatus.INVALID)
             {
                 // Screen y grows upwards, so a begin y higher than the end y means a downward
                 // flick; the slide speed is capped at -5.
-                if (m_beinDragPos.y > m_endDragPos.y && z > 0.5 && p > 15000)
+                if (m_beinDragPos.y > m_endDragPos.y && angle > 0.5 && sqrDistance > 15000)
                 {
                     m_cardStatus = ECardStatus.CHANGE;
                     currSpeed.y = Mathf.Max(currSpeed.y, -5f);
@@ -401,14 +401,14 @@ namespace cs
             else
             {
                 m_cardStatus = ECardStatus.BOUND;
-                if (m_beinDragPos.y > m_endDragPos.y && z > 0.5 && p > 15000)
+                if (m_beinDragPos.y > m_endDragPos.y && angle > 0.5 && sqrDistance > 15000)
                 {
                     m_cardStatus = ECardStatus.CHANGE;
                     currSpeed.y = Mathf.Max(currSpeed.y, -5f);
                     m_vec3Acceleration.y = -2f * Mathf.Abs(currSpeed.y);
                 }
 
-                if (m_beinDragPos.y < m_endDragPos.y && z > 0.5 && p > 15000)
+                if (m_beinDragPos.y < m_endDragPos.y && angle > 0.5 && sqrDistance > 15000)
                 {
                     m_cardStatus = ECardStatus.RELEASE;
                     // An upward play slides at between 200 and 450 units per second.
