@@ -634,12 +634,12 @@ namespace cs
                     // Per frame distance is v·dt + a·dt²; only the vertical part is kept.
                     m_distance = currSpeed * Time.deltaTime + m_vec3Acceleration * Time.deltaTime * Time.deltaTime;
                     m_distance.x = 0f;
-                    float u = Mathf.Abs(m_distance.y);
-                    float x = root.position.y;
+                    float step = Mathf.Abs(m_distance.y);
+                    float y = root.position.y;
 
                     // The slide stops once a frame's step falls below 5 for a play or 80 for a
                     // swap, or when a swap falls below y = -500; the callback then fires once.
-                    if (u > 5f && m_cardStatus == ECardStatus.RELEASE || u > 80f && m_cardStatus == ECardStatus.CHANGE && x >= -500f)
+                    if (step > 5f && m_cardStatus == ECardStatus.RELEASE || step > 80f && m_cardStatus == ECardStatus.CHANGE && y >= -500f)
                     {
                         currSpeed += m_vec3Acceleration * Time.deltaTime;
                         root.position = root.position + m_distance;
