@@ -39,7 +39,7 @@ namespace cs
         /// Set by SetItemExpanded, so that the next UpdateViewsHolder of the expanded index applies
         /// its expand size once and then clears the flag.
         /// </summary>
-        private bool isInit = false;
+        private bool m_bPendingExpandSize = false;
         private LuaInterface.LuaFunction m_onVisible = null;            //回调可见性插页
         /// <summary>
         /// The adapter owns the Lua callback: assigning a new one disposes the previous one.
@@ -105,9 +105,9 @@ namespace cs
             if (newOrRecycled.ItemIndex == _IndexOfCurrentlyExpandedItem)
             {
                 newOrRecycled.expanded = true;
-                if (isInit)
+                if (m_bPendingExpandSize)
                 {
-                    isInit = false;
+                    m_bPendingExpandSize = false;
                     // For example, nonExpandedSize 80 with factor 2 gives an expand size of 160.
                     float requiredNonTransientSize = newOrRecycled.nonExpandedSize * _Params.expandableItemExpandFactor;
                     newOrRecycled.expandCollapseOnClickBehaviour.expendSize = requiredNonTransientSize;
@@ -274,12 +274,12 @@ namespace cs
         }
 
         /// <summary>
-        /// Marks an index as expanded even before it is visible. If it is not visible, isInit makes
-        /// UpdateViewsHolder apply the size when it is shown.
+        /// Marks an index as expanded even before it is visible. If it is not visible,
+        /// m_bPendingExpandSize makes UpdateViewsHolder apply the size when it is shown.
         /// </summary>
         public void SetItemExpanded(int index)
         {
-            isInit = true;
+            m_bPendingExpandSize = true;
             var itemIfVisible = GetItemViewsHolderIfVisible(index);
             _IndexOfCurrentlyExpandedItem = index;
             //这里要标记下，马上要展开那个item
