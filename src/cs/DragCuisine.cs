@@ -106,23 +106,23 @@ namespace cs
 			// The names of every UI object under the release point are passed to Lua along with
 			// the item index.
 			Singleton<cs.GuiManager>.Get().InputHandler.RaycastAll( eventData, m_raycastResultList );
-			List<string> heroMenuResult = ListPool<string>.Get();
+			List<string> listHitNames = ListPool<string>.Get();
 			for( int i = 0; i < m_raycastResultList.Count; ++i )
 			{
-				heroMenuResult.Add( m_raycastResultList[i].gameObject.name );
+				listHitNames.Add( m_raycastResultList[i].gameObject.name );
 			}
 			if( m_pointUpListener != null )
 			{
 				m_pointUpListener.BeginPCall();
 				m_pointUpListener.Push( m_nIndex );
-				m_pointUpListener.Push( heroMenuResult );
+				m_pointUpListener.Push( listHitNames );
 				m_pointUpListener.PCall();
 				m_pointUpListener.EndPCall();
 			}
 			GameObject.Destroy( m_image );
 			// The list goes back to the pool after the call, so Lua must not keep a reference to
 			// it.
-			ListPool<string>.Release( heroMenuResult );
+			ListPool<string>.Release( listHitNames );
 		}
 
 		public void RemovePointUpListener()
