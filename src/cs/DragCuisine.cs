@@ -22,8 +22,7 @@ namespace cs
 		{
 			if( m_scroll != null )
 			{
-				ScrollRect rect = m_scroll.GetComponent<ScrollRect>();
-				rect.OnBeginDrag( eventData );
+				m_scroll.GetComponent<ScrollRect>().OnBeginDrag( eventData );
 			}
 		}
 
@@ -31,8 +30,7 @@ namespace cs
 		{
 			if( m_scroll != null )
 			{
-				ScrollRect rect = m_scroll.GetComponent<ScrollRect>();
-				rect.OnEndDrag( eventData );
+				m_scroll.GetComponent<ScrollRect>().OnEndDrag( eventData );
 			}
 		}
 
@@ -46,8 +44,7 @@ namespace cs
 				{
 					if( m_scroll != null )
 					{
-						ScrollRect rect = m_scroll.GetComponent<ScrollRect>();
-						rect.OnDrag( eventData );
+						m_scroll.GetComponent<ScrollRect>().OnDrag( eventData );
 					}
 					
 				}
@@ -59,8 +56,7 @@ namespace cs
 					{
 						if( m_scroll != null )
 						{
-							ScrollRect rect = m_scroll.GetComponent<ScrollRect>();
-							rect.OnDrag( eventData );
+							m_scroll.GetComponent<ScrollRect>().OnDrag( eventData );
 						}
 					}
 					else
@@ -81,8 +77,7 @@ namespace cs
 				Vector2 localPos;
 				// The copy moves only while the pointer maps inside the UI root rect. Outside it,
 				// the copy stays where it last was.
-				bool isInRect = RectTransformUtility.ScreenPointToLocalPointInRectangle( m_rect, Input.mousePosition, m_camera, out localPos );
-				if( true == isInRect )
+				if( RectTransformUtility.ScreenPointToLocalPointInRectangle( m_rect, Input.mousePosition, m_camera, out localPos ) )
 				{
 					m_image.transform.localPosition = localPos;
 				}
