@@ -218,9 +218,9 @@ namespace cs {
 		/// <summary>
 		/// With the default zero offsets, only the index decides the position.
 		/// </summary>
-		public  void    SetScrollPosition(int nIndex, float fWidth = 0.0f, float fHeight = 0.0f) {
+		public  void    SetScrollPosition(int nIndex, float fOffsetX = 0.0f, float fOffsetY = 0.0f) {
 
-			Vector2 	position = new Vector2(fWidth, fHeight);
+			Vector2 	position = new Vector2(fOffsetX, fOffsetY);
 			m_scrollList.SetScrollPosition(nIndex, position);
 		}
 
