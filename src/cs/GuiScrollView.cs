@@ -220,8 +220,7 @@ namespace cs {
 		/// </summary>
 		public  void    SetScrollPosition(int nIndex, float fOffsetX = 0.0f, float fOffsetY = 0.0f) {
 
-			Vector2 	position = new Vector2(fOffsetX, fOffsetY);
-			m_scrollList.SetScrollPosition(nIndex, position);
+			m_scrollList.SetScrollPosition(nIndex, new Vector2(fOffsetX, fOffsetY));
 		}
 
 		public void		AutoScroll2Bottom() {
