@@ -9,10 +9,9 @@ namespace cs
 
         public void Update()
         {
-            Vector3 vec3CurPos = transform.position;
             // Eases toward targetPosition over about 0.5 s, capped at 600 units per second;
             // velocity carries over between frames.
-            transform.position = Vector3.SmoothDamp(vec3CurPos, targetPosition, ref velocity, 0.5f, 600);
+            transform.position = Vector3.SmoothDamp(transform.position, targetPosition, ref velocity, 0.5f, 600);
         }
     }
 }
