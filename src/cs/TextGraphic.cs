@@ -7,7 +7,7 @@ using UnityEngine.Rendering;
 
 namespace cs
 {
-    using b = UnityEngine.Debug;
+    using Debug = UnityEngine.Debug;
     using Object = UnityEngine.Object;
     //..................................................
     //✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰

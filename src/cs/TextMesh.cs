@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 namespace cs
 {
-    using b = UnityEngine.Debug;
+    using Debug = UnityEngine.Debug;
     using Object = UnityEngine.Object;
     //..................................................
     //✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰

@@ -4,7 +4,7 @@ using UnityEngine;
 //..................................................
 //✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰
 namespace cs {
-    using b = UnityEngine.Debug;
+    using Debug = UnityEngine.Debug;
     using Object = UnityEngine.Object;
     //..................................................
     //✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰✰
