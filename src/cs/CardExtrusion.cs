@@ -295,9 +295,9 @@ namespace cs
             CardObject cardObj = m_listSlot[m_downIndex];
             // Neighbours are squeezed only while the held card stays within Bound (30) vertically
             // of its slot; otherwise they go back to their slots.
-            float diff = Mathf.Abs((cardObj.cardGroup.transform.position - cardObj.slotPosition).y);
+            float distanceY = Mathf.Abs((cardObj.cardGroup.transform.position - cardObj.slotPosition).y);
 
-            if (diff < Bound)
+            if (distanceY < Bound)
             {
                 if (cardObj.dragComponent.State == EComponetState.DOWN || cardObj.dragComponent.State == EComponetState.RETURN || cardObj.dragComponent.State == EComponetState.CHANGE)
                 {
