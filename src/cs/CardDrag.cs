@@ -715,27 +715,27 @@ namespace cs
             // A probe outside the viewport snaps x or y to a fixed edge value; a right overflow
             // wins over a left one because it is checked later.
             Vector3 worldPointLeft = root.TransformPoint(-m_leftPos);
-            Vector3 point1 = m_camera.WorldToViewportPoint(worldPointLeft);
+            Vector3 viewportLeft = m_camera.WorldToViewportPoint(worldPointLeft);
 
             Vector3 worldPointRight = root.TransformPoint(m_rightPos);
-            Vector3 point2 = m_camera.WorldToViewportPoint(worldPointRight);
+            Vector3 viewportRight = m_camera.WorldToViewportPoint(worldPointRight);
 
             Vector3 worldPointVertical = root.TransformPoint(m_veticalPos);
-            Vector3 point3 = m_camera.WorldToViewportPoint(worldPointVertical);
+            Vector3 viewportVertical = m_camera.WorldToViewportPoint(worldPointVertical);
 
             float y = root.position.y;
             float x = root.position.x;
-            if (!(point1.x > 0 && point1.x < 1 && point1.y > 0 && point1.y < 1))
+            if (!(viewportLeft.x > 0 && viewportLeft.x < 1 && viewportLeft.y > 0 && viewportLeft.y < 1))
             {
                 x = m_nClampBase;
             }
 
-            if (!(point2.x > 0 && point2.x < 1 && point2.y > 0 && point2.y < 1))
+            if (!(viewportRight.x > 0 && viewportRight.x < 1 && viewportRight.y > 0 && viewportRight.y < 1))
             {
                 x = -m_nClampBase + 1;
             }
 
-            if (!(point3.x > 0 && point3.x < 1 && point3.y > 0 && point3.y < 1))
+            if (!(viewportVertical.x > 0 && viewportVertical.x < 1 && viewportVertical.y > 0 && viewportVertical.y < 1))
             {
                 y = -m_nClampBase + 25;
             }
