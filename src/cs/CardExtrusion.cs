@@ -209,83 +209,79 @@ namespace cs
         // Update is called once per frame 
         public void Update()
         {
-            bool res = true;
-            if (res)
+            for (int i = 0; i < m_listSlot.Count; i++)
             {
-                for (int i = 0; i < m_listSlot.Count; i++)
+                GuiControl cardGroup = m_listSlot[i].cardGroup;
+                CardDrag dragComponent = m_listSlot[i].dragComponent;
+
+                // 将空卡容器移除
+                if (cardGroup.userDataString.Length > 0)
                 {
-                    GuiControl cardGroup = m_listSlot[i].cardGroup;
-                    CardDrag dragComponent = m_listSlot[i].dragComponent;
+                    Logger.LogEx("buff", "卡牌释放或者切牌----->{0}", i);
+                    cardGroup.userDataString = string.Empty;
 
-                    // 将空卡容器移除
-                    if (cardGroup.userDataString.Length > 0)
+                    m_eTimerState = ETimerState.START;
+                    m_time = 0f;
+                    m_listIdle.Add(m_listSlot[i]);
+                    ChangeNearIDs(m_listSlot[i]);
+                    m_listSlot.RemoveAt(i);
+                    // The loop breaks right after RemoveAt, so no index is skipped; any other
+                    // leaving card is handled on the next frame.
+                    break;
+                }
+
+                if (m_listSlot[i].eStep != EStep.ADD)
+                {
+                    // While a card is held or returning, the refill timer is paused and the
+                    // neighbours are squeezed around it.
+                    if (dragComponent.State == EComponetState.DOWN || dragComponent.State == EComponetState.RETURN || dragComponent.State == EComponetState.CHANGE)
                     {
-                        Logger.LogEx("buff", "卡牌释放或者切牌----->{0}", i);
-                        cardGroup.userDataString = string.Empty;
+                        m_eTimerState = ETimerState.STOP;
 
-                        m_eTimerState = ETimerState.START;
-                        m_time = 0f;
-                        m_listIdle.Add(m_listSlot[i]);
-                        ChangeNearIDs(m_listSlot[i]);
-                        m_listSlot.RemoveAt(i);
-                        // The loop breaks right after RemoveAt, so no index is skipped; any other
-                        // leaving card is handled on the next frame.
+                        m_downIndex = i;
+                        StepExtrusion();
                         break;
                     }
 
-                    if (m_listSlot[i].eStep != EStep.ADD)
+                    // A paused refill timer is resumed once no card is held.
+                    if (m_time > 0)
                     {
-                        // While a card is held or returning, the refill timer is paused and the
-                        // neighbours are squeezed around it.
-                        if (dragComponent.State == EComponetState.DOWN || dragComponent.State == EComponetState.RETURN || dragComponent.State == EComponetState.CHANGE)
-                        {
-                            m_eTimerState = ETimerState.STOP;
+                        m_eTimerState = ETimerState.START;
+                    }
 
-                            m_downIndex = i;
-                            StepExtrusion();
-                            break;
-                        }
-
-                        // A paused refill timer is resumed once no card is held.
-                        if (m_time > 0)
-                        {
-                            m_eTimerState = ETimerState.START;
-                        }
-
-                        m_downIndex = -1;
-                        if (m_listSlot[i].eStep == EStep.NONE)
-                        {
-                            m_listSlot[i].targetPosition = m_listSlot[i].slotPosition;
-                        }
+                    m_downIndex = -1;
+                    if (m_listSlot[i].eStep == EStep.NONE)
+                    {
+                        m_listSlot[i].targetPosition = m_listSlot[i].slotPosition;
                     }
                 }
-                StepTimer();
+            }
+            StepTimer();
 
-                for (int i = 0; i < m_listSlot.Count; i++)
+            for (int i = 0; i < m_listSlot.Count; i++)
+            {
+                if (m_listSlot[i].eStep == EStep.ADD)
                 {
-                    if (m_listSlot[i].eStep == EStep.ADD)
-                    {
-                        StepCollision(m_listSlot[i]);
+                    StepCollision(m_listSlot[i]);
 
-                        m_listSlot[i].boundtime += Time.deltaTime;
-                        // A card stays in the ADD collision phase for 0.1 s after its bounce
-                        // starts; boundtime begins at -10000 and stays there until StepCollision
-                        // sets it to 0.
-                        if (m_listSlot[i].boundtime >= 0.1f)
-                        {
-                            m_listSlot[i].boundtime = 0;
-                            m_listSlot[i].eStep = EStep.NONE;
-                            m_listSlot[i].nextObj = null;
-                        }
+                    m_listSlot[i].boundtime += Time.deltaTime;
+                    // A card stays in the ADD collision phase for 0.1 s after its bounce
+                    // starts; boundtime begins at -10000 and stays there until StepCollision
+                    // sets it to 0.
+                    if (m_listSlot[i].boundtime >= 0.1f)
+                    {
+                        m_listSlot[i].boundtime = 0;
+                        m_listSlot[i].eStep = EStep.NONE;
+                        m_listSlot[i].nextObj = null;
                     }
                 }
+            }
 
-                for (int i = 0; i < m_listSlot.Count; i++)
+            for (int i = 0; i < m_listSlot.Count; i++)
+            {
+                if (m_listSlot[i].dragComponent.isExtrusion)
                 {
-                    if (m_listSlot[i].dragComponent.isExtrusion)
-                    {
-                        StepMove(m_listSlot[i]);
-                    }
+                    StepMove(m_listSlot[i]);
                 }
             }
         }
