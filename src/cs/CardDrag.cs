@@ -245,10 +245,10 @@ namespace cs
         private bool m_isMove;
         private bool m_isBegin;
         /// <summary>
-        /// Screen clamp base: the left clamp is -40, the right one -CONST + 1 = 41, the top one
-        /// -CONST + 25 = 65.
+        /// Screen clamp base: the left clamp is -40, the right one -m_nClampBase + 1 = 41, the top
+        /// one -m_nClampBase + 25 = 65.
         /// </summary>
-        private int CONST = -40;
+        private int m_nClampBase = -40;
         private Vector3 m_distance = Vector3.zero;
         private PointerEventData m_pointerEventData; // 射线
         List<RaycastResult> m_listRaycastResult;	// 存储射线结果的容器
@@ -256,12 +256,12 @@ namespace cs
         /// Per-second acceleration used for the slide after release; ChangeCardToUp replaces its y
         /// part with -2 times |speed|.
         /// </summary>
-        private Vector3 constA = new Vector3(-10.0f, -10f, 0f);
+        private Vector3 m_vec3Acceleration = new Vector3(-10.0f, -10f, 0f);
         private Vector3 currSpeed = Vector3.zero;
 
         private Vector2 m_beinDragPos = Vector2.zero; // 每次开始拖拽的时候的位置, 把手指刚点下的时候的坐标记录下来
         private Vector2 m_endDragPos = Vector2.zero; // 记录每次拖拽结束的时候的坐标, 手指从屏幕上抬起的时候的坐标
-        private Vector3 m_startPos;
+        private Vector3 m_dragOffset;
 
         private Vector3 m_leftPos;
         private Vector3 m_rightPos;
@@ -382,39 +382,39 @@ namespace cs
             // and the squared distance is over 15000 (about 122 px).
             float x = Mathf.Abs(m_beinDragPos.x - m_endDragPos.x);
             float y = Mathf.Abs(m_beinDragPos.y - m_endDragPos.y);
-            float z = Mathf.Atan2(y, x);
-            float p = x * x + y * y;
+            float angle = Mathf.Atan2(y, x);
+            float sqrDistance = x * x + y * y;
             // An INVALID card can only turn into a swap; an ordinary drag ends as a bounce, a swap
             // or a play.
             if (m_cardStatus == ECardStatus.INVALID)
             {
                 // Screen y grows upwards, so a begin y higher than the end y means a downward
                 // flick; the slide speed is capped at -5.
-                if (m_beinDragPos.y > m_endDragPos.y && z > 0.5 && p > 15000)
+                if (m_beinDragPos.y > m_endDragPos.y && angle > 0.5 && sqrDistance > 15000)
                 {
                     m_cardStatus = ECardStatus.CHANGE;
                     currSpeed.y = Mathf.Max(currSpeed.y, -5f);
                     // This deceleration stops a card sliding at speed v after v/(2·|v|) = 0.5 s.
-                    constA.y = -2f * Mathf.Abs(currSpeed.y);
+                    m_vec3Acceleration.y = -2f * Mathf.Abs(currSpeed.y);
                 }
             }
             else
             {
                 m_cardStatus = ECardStatus.BOUND;
-                if (m_beinDragPos.y > m_endDragPos.y && z > 0.5 && p > 15000)
+                if (m_beinDragPos.y > m_endDragPos.y && angle > 0.5 && sqrDistance > 15000)
                 {
                     m_cardStatus = ECardStatus.CHANGE;
                     currSpeed.y = Mathf.Max(currSpeed.y, -5f);
-                    constA.y = -2f * Mathf.Abs(currSpeed.y);
+                    m_vec3Acceleration.y = -2f * Mathf.Abs(currSpeed.y);
                 }
 
-                if (m_beinDragPos.y < m_endDragPos.y && z > 0.5 && p > 15000)
+                if (m_beinDragPos.y < m_endDragPos.y && angle > 0.5 && sqrDistance > 15000)
                 {
                     m_cardStatus = ECardStatus.RELEASE;
                     // An upward play slides at between 200 and 450 units per second.
                     currSpeed.y = Mathf.Max(currSpeed.y, 200f);
                     currSpeed.y = Mathf.Min(currSpeed.y, 450f);
-                    constA.y = -2f * Mathf.Abs(currSpeed.y);
+                    m_vec3Acceleration.y = -2f * Mathf.Abs(currSpeed.y);
                 }
             }
         }
@@ -539,9 +539,9 @@ namespace cs
             {
                 // Positive y means the finger went down from where it pressed (screen y grows
                 // upwards); the first move decides whether this is a swap or a lift.
-                m_startPos = m_beinDragPos - a_touchPos;
+                m_dragOffset = m_beinDragPos - a_touchPos;
 
-                if (m_startPos.y > 0 && !m_isMove)
+                if (m_dragOffset.y > 0 && !m_isMove)
                 {
                     m_isMove = true;
                     if (OnDragDown != null)
@@ -552,7 +552,7 @@ namespace cs
                     // Update does not follow the pointer.
                     ChangeCardToDown(true);
                 }
-                else if (m_startPos.y < 0 && !m_isMove)
+                else if (m_dragOffset.y < 0 && !m_isMove)
                 {
                     m_isMove = true;
                     if (OnDragUp != null)
@@ -632,16 +632,16 @@ namespace cs
                 else
                 {
                     // Per frame distance is v·dt + a·dt²; only the vertical part is kept.
-                    m_distance = currSpeed * Time.deltaTime + constA * Time.deltaTime * Time.deltaTime;
+                    m_distance = currSpeed * Time.deltaTime + m_vec3Acceleration * Time.deltaTime * Time.deltaTime;
                     m_distance.x = 0f;
-                    float u = Mathf.Abs(m_distance.y);
-                    float x = root.position.y;
+                    float step = Mathf.Abs(m_distance.y);
+                    float y = root.position.y;
 
                     // The slide stops once a frame's step falls below 5 for a play or 80 for a
                     // swap, or when a swap falls below y = -500; the callback then fires once.
-                    if (u > 5f && m_cardStatus == ECardStatus.RELEASE || u > 80f && m_cardStatus == ECardStatus.CHANGE && x >= -500f)
+                    if (step > 5f && m_cardStatus == ECardStatus.RELEASE || step > 80f && m_cardStatus == ECardStatus.CHANGE && y >= -500f)
                     {
-                        currSpeed += constA * Time.deltaTime;
+                        currSpeed += m_vec3Acceleration * Time.deltaTime;
                         root.position = root.position + m_distance;
                         if (m_cardStatus == ECardStatus.RELEASE)
                         {
@@ -715,29 +715,29 @@ namespace cs
             // A probe outside the viewport snaps x or y to a fixed edge value; a right overflow
             // wins over a left one because it is checked later.
             Vector3 worldPointLeft = root.TransformPoint(-m_leftPos);
-            Vector3 point1 = m_camera.WorldToViewportPoint(worldPointLeft);
+            Vector3 viewportLeft = m_camera.WorldToViewportPoint(worldPointLeft);
 
             Vector3 worldPointRight = root.TransformPoint(m_rightPos);
-            Vector3 point2 = m_camera.WorldToViewportPoint(worldPointRight);
+            Vector3 viewportRight = m_camera.WorldToViewportPoint(worldPointRight);
 
             Vector3 worldPointVertical = root.TransformPoint(m_veticalPos);
-            Vector3 point3 = m_camera.WorldToViewportPoint(worldPointVertical);
+            Vector3 viewportVertical = m_camera.WorldToViewportPoint(worldPointVertical);
 
             float y = root.position.y;
             float x = root.position.x;
-            if (!(point1.x > 0 && point1.x < 1 && point1.y > 0 && point1.y < 1))
+            if (!(viewportLeft.x > 0 && viewportLeft.x < 1 && viewportLeft.y > 0 && viewportLeft.y < 1))
             {
-                x = CONST;
+                x = m_nClampBase;
             }
 
-            if (!(point2.x > 0 && point2.x < 1 && point2.y > 0 && point2.y < 1))
+            if (!(viewportRight.x > 0 && viewportRight.x < 1 && viewportRight.y > 0 && viewportRight.y < 1))
             {
-                x = -CONST + 1;
+                x = -m_nClampBase + 1;
             }
 
-            if (!(point3.x > 0 && point3.x < 1 && point3.y > 0 && point3.y < 1))
+            if (!(viewportVertical.x > 0 && viewportVertical.x < 1 && viewportVertical.y > 0 && viewportVertical.y < 1))
             {
-                y = -CONST + 25;
+                y = -m_nClampBase + 25;
             }
             root.position = new Vector3(x, y, 0f);
         }

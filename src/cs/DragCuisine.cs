@@ -22,8 +22,7 @@ namespace cs
 		{
 			if( m_scroll != null )
 			{
-				ScrollRect rect = m_scroll.GetComponent<ScrollRect>();
-				rect.OnBeginDrag( eventData );
+				m_scroll.GetComponent<ScrollRect>().OnBeginDrag( eventData );
 			}
 		}
 
@@ -31,8 +30,7 @@ namespace cs
 		{
 			if( m_scroll != null )
 			{
-				ScrollRect rect = m_scroll.GetComponent<ScrollRect>();
-				rect.OnEndDrag( eventData );
+				m_scroll.GetComponent<ScrollRect>().OnEndDrag( eventData );
 			}
 		}
 
@@ -46,8 +44,7 @@ namespace cs
 				{
 					if( m_scroll != null )
 					{
-						ScrollRect rect = m_scroll.GetComponent<ScrollRect>();
-						rect.OnDrag( eventData );
+						m_scroll.GetComponent<ScrollRect>().OnDrag( eventData );
 					}
 					
 				}
@@ -59,14 +56,13 @@ namespace cs
 					{
 						if( m_scroll != null )
 						{
-							ScrollRect rect = m_scroll.GetComponent<ScrollRect>();
-							rect.OnDrag( eventData );
+							m_scroll.GetComponent<ScrollRect>().OnDrag( eventData );
 						}
 					}
 					else
 					{
 						GuiObject owner = Utility.FindGuiObjectOwner( transform, EGuiObjectType.UI );
-						m_image = GameObject.Instantiate( gameObject ) as GameObject;
+						m_image = GameObject.Instantiate( gameObject );
 						m_image.transform.SetParent( owner.transform, false );
 						m_image.SetActive( true );
 						IsCreate = true;
@@ -81,8 +77,7 @@ namespace cs
 				Vector2 localPos;
 				// The copy moves only while the pointer maps inside the UI root rect. Outside it,
 				// the copy stays where it last was.
-				bool isInRect = RectTransformUtility.ScreenPointToLocalPointInRectangle( m_rect, Input.mousePosition, m_camera, out localPos );
-				if( true == isInRect )
+				if( RectTransformUtility.ScreenPointToLocalPointInRectangle( m_rect, Input.mousePosition, m_camera, out localPos ) )
 				{
 					m_image.transform.localPosition = localPos;
 				}
@@ -106,23 +101,23 @@ namespace cs
 			// The names of every UI object under the release point are passed to Lua along with
 			// the item index.
 			Singleton<cs.GuiManager>.Get().InputHandler.RaycastAll( eventData, m_raycastResultList );
-			List<string> heroMenuResult = ListPool<string>.Get();
+			List<string> listHitNames = ListPool<string>.Get();
 			for( int i = 0; i < m_raycastResultList.Count; ++i )
 			{
-				heroMenuResult.Add( m_raycastResultList[i].gameObject.name );
+				listHitNames.Add( m_raycastResultList[i].gameObject.name );
 			}
 			if( m_pointUpListener != null )
 			{
 				m_pointUpListener.BeginPCall();
 				m_pointUpListener.Push( m_nIndex );
-				m_pointUpListener.Push( heroMenuResult );
+				m_pointUpListener.Push( listHitNames );
 				m_pointUpListener.PCall();
 				m_pointUpListener.EndPCall();
 			}
 			GameObject.Destroy( m_image );
 			// The list goes back to the pool after the call, so Lua must not keep a reference to
 			// it.
-			ListPool<string>.Release( heroMenuResult );
+			ListPool<string>.Release( listHitNames );
 		}
 
 		public void RemovePointUpListener()

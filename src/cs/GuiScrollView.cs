@@ -218,10 +218,9 @@ namespace cs {
 		/// <summary>
 		/// With the default zero offsets, only the index decides the position.
 		/// </summary>
-		public  void    SetScrollPosition(int nIndex, float fWidth = 0.0f, float fHeight = 0.0f) {
+		public  void    SetScrollPosition(int nIndex, float fOffsetX = 0.0f, float fOffsetY = 0.0f) {
 
-			Vector2 	position = new Vector2(fWidth, fHeight);
-			m_scrollList.SetScrollPosition(nIndex, position);
+			m_scrollList.SetScrollPosition(nIndex, new Vector2(fOffsetX, fOffsetY));
 		}
 
 		public void		AutoScroll2Bottom() {
